@@ -1,0 +1,39 @@
+using PelviVex;
+using PelviVex.Enums;
+
+namespace LordeRa
+{
+    /// <summary>
+    /// Fallback values that PluginMain.SetInputDefaultValues applies when a dialog field was left
+    /// empty. Enum defaults are cast to int before they are stored in the dialog data.
+    /// </summary>
+    public class DefaultUIValues
+    {
+        /// <summary>
+        /// Static lables for ContainerPage labels.
+        /// </summary>
+        #region UIContainerPage
+        public const double LoopShareOfElementWeight = 50;
+        public const LiftingAngleEnum LiftingAngle = LiftingAngleEnum.angle60;
+        #endregion
+
+        /// <summary>
+        /// Static lables for PBLiftingLoop labels.
+        /// </summary>
+        #region PBLiftingLoop
+        public const LoopSizeEnum LoopSize = LoopSizeEnum.M27;
+        public const LoopTypeEnum LoopType = LoopTypeEnum.Loop;
+        public const ConcreteStrengthEnum ConcreteStrength = ConcreteStrengthEnum.B25;
+        public const double LoopLength = 1600.0;
+
+        public const string ProductDescription = "";
+        public const string ProductCode = "";
+        public const string Finish = "";
+        /// <summary>
+        /// Product numbering starts from 1 when no start number is given.
+        /// </summary>
+        public const int StartNumber = 1;
+
+        #endregion
+    }
+}
