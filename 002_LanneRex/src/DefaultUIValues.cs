@@ -1,4 +1,4 @@
-using TorlaRa.Enums;
+using static TorlaRa.Enums;
 
 namespace LanneRex
 {
@@ -10,8 +10,8 @@ namespace LanneRex
     {
         public const double AnchorShareOfElementWeight = 50;
         public const double AngleOfLifting = 0;
-        public const AnchorSizeEnum AnchorSize = AnchorSizeEnum.S12;
-        public const ConcreteStrengthEnum ConcreteStrength = ConcreteStrengthEnum.B25_s500;
+        public const AnchorSizeEnum AnchorSize = AnchorSizeEnum.Automatic;
+        public const ConcreteStrengthEnum ConcreteStrength = ConcreteStrengthEnum._20;
         public const string AttributeFile = "standard";
         public const string RebarPrefix = "";
         public const int RebarStartNumber = 1;

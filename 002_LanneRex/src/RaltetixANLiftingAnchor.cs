@@ -7,7 +7,7 @@ using Tekla.Structures.Plugins;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TorlaRa;
-using TorlaRa.Enums;
+using static TorlaRa.Enums;
 
 namespace LanneRex
 {
@@ -141,11 +141,11 @@ namespace LanneRex
             try
             {
                 if (IsDefaultValue(data.AnchorName))
-                    data.AnchorName = AnchorSizeEnum.S12.ToString();
+                    data.AnchorName = AnchorSizeEnum.Automatic.ToString();
                 if (IsDefaultValue(data.AnchorAttributeFile))
                     data.AnchorAttributeFile = "standard";
                 // 0 is stored as-is, and ConcreteMaterialStrength maps any value other than
-                // B45_s500 to B25_s500.
+                // _30 to _20.
                 if (IsDefaultValue(data.ConcreteStrength))
                     data.ConcreteStrength = 0;
                 if (IsDefaultValue(data.AnchorShareOfElementWeight))

@@ -1,5 +1,5 @@
 using Tekla.Structures.Plugins;
-using TorlaRa.Enums;
+using static TorlaRa.Enums;
 
 namespace LanneRex
 {
@@ -26,46 +26,46 @@ namespace LanneRex
 
         /// <summary>
         /// Matches AnchorName against enum names exactly, case-sensitive; any unrecognized or null
-        /// name falls back to S12.
+        /// name falls back to Automatic.
         /// </summary>
         public AnchorSizeEnum LiftingAnchorSize
         {
             get
             {
-                if (this.AnchorName == AnchorSizeEnum.S14.ToString())
+                if (this.AnchorName == AnchorSizeEnum.AN25.ToString())
                 {
-                    return AnchorSizeEnum.S14;
+                    return AnchorSizeEnum.AN25;
                 }
-                else if (this.AnchorName == AnchorSizeEnum.S16.ToString())
+                else if (this.AnchorName == AnchorSizeEnum.AN40.ToString())
                 {
-                    return AnchorSizeEnum.S16;
+                    return AnchorSizeEnum.AN40;
                 }
-                else if (this.AnchorName == AnchorSizeEnum.S20.ToString())
+                else if (this.AnchorName == AnchorSizeEnum.AN60.ToString())
                 {
-                    return AnchorSizeEnum.S20;
+                    return AnchorSizeEnum.AN60;
                 }
                 else
                 {
-                    return AnchorSizeEnum.S12;
+                    return AnchorSizeEnum.Automatic;
                 }
             }
         }
 
         /// <summary>
-        /// Only the exact integer value of B45_s500 selects it; every other stored number,
-        /// including 0, gives B25_s500.
+        /// Only the exact integer value of _30 selects it; every other stored number,
+        /// including 0, gives _20.
         /// </summary>
         public ConcreteStrengthEnum ConcreteMaterialStrength
         {
             get
             {
-                if (this.ConcreteStrength == (int)ConcreteStrengthEnum.B45_s500)
+                if (this.ConcreteStrength == (int)ConcreteStrengthEnum._30)
                 {
-                    return ConcreteStrengthEnum.B45_s500;
+                    return ConcreteStrengthEnum._30;
                 }
                 else
                 {
-                    return ConcreteStrengthEnum.B25_s500;
+                    return ConcreteStrengthEnum._20;
                 }
             }
             set

@@ -500,9 +500,8 @@ namespace TorlaRa
 
                 double radius = Common.CatalogHandler.GetRebarBendingRadius(toolsGuide.RebarMaterial, toolsGuide.HorizontalBarSize, Common.CatalogHandler.RebarUsages.Stirrup);
                 double oneSideOffsetFromConcrete = 0;
-                double stirrupDiameter = toolsGuide.StirrupLegLength / 2;
                 // The stirrup's actual diameter shifts the bars by the stirrup thickness from the
-                // concrete edge; it is added to the cover in FromPlaneOffset.
+                // concrete edge; it is added to the cover in OnPlaneOffsets and FromPlaneOffset.
                 Common.CatalogHandler.GetRebarActualDiameter(ref oneSideOffsetFromConcrete, toolsGuide.RebarMaterial, toolsGuide.StirrupSize, Common.CatalogHandler.RebarUsages.Stirrup);
                 horizontalBar.RadiusValues.Add(radius);
 
@@ -522,7 +521,7 @@ namespace TorlaRa
                 horizontalBar.Grade = toolsGuide.RebarMaterial;
 
                 horizontalBar.OnPlaneOffsets = new System.Collections.ArrayList();
-                horizontalBar.OnPlaneOffsets.Add(toolsGuide.MinimumConcreteCover + stirrupDiameter);
+                horizontalBar.OnPlaneOffsets.Add(toolsGuide.MinimumConcreteCover + oneSideOffsetFromConcrete);
 
                 horizontalBar.FromPlaneOffset = toolsGuide.MinimumConcreteCover + oneSideOffsetFromConcrete;
             }
