@@ -18,7 +18,7 @@ namespace Tekla.Structures.Catalogs
         /// </summary>
         internal static IEnumerable<string[]> Rows(string fileName)
         {
-            string folder = Path.GetDirectoryName(typeof(CatalogFile).Assembly.Location);
+            string folder = Path.GetDirectoryName(new Uri(typeof(CatalogFile).Assembly.CodeBase).LocalPath);
             string path = Path.Combine(Path.Combine(folder, "data"), fileName);
             return File.ReadAllLines(path).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split('\t').Select(c => c.Trim()).ToArray());
         }

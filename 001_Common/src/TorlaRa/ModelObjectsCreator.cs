@@ -545,12 +545,11 @@ namespace TorlaRa
 
                     // Sizes are tried in declaration order of AnchorSizeEnum and the first one
                     // strong enough wins, so the enum order decides which anchor is preferred.
-                    // Automatic is also visited by this loop and goes through the same strength
-                    // check.
+                    // Automatic is no size of its own and is skipped.
                     foreach (Enums.AnchorSizeEnum anchorSizeEnum in Enum.GetValues(typeof(Enums.AnchorSizeEnum)))
                     {
                         this.CheckIfPickedAnchorIsTooWeak(anchorSizeEnum, ref anchorToWeak);
-                        if (!anchorToWeak)
+                        if (!anchorToWeak && anchorSizeEnum != Enums.AnchorSizeEnum.Automatic)
                         {
                             liftingAnchor = anchorSizeEnum;
                             break;
