@@ -352,7 +352,6 @@ namespace Tekla.Structures.Model
             switch (name)
             {
                 case "WEIGHT": return Volume() * Density() * 1e-9;
-                case "VOLUME": return Volume();
                 case "LENGTH": return Length();
                 case "WIDTH": return Width();
                 case "COG_X": return cog.X;
@@ -370,8 +369,6 @@ namespace Tekla.Structures.Model
                 case "MATERIAL": return Material.MaterialString;
                 case "MATERIAL_TYPE": return item == null ? null : item.Type;
                 case "CLASS_ATTR": return Class;
-                case "NAME": return Name;
-                case "PROFILE": return Profile.ProfileString;
                 default: return base.ReportString(name);
             }
         }
