@@ -1,188 +1,9 @@
 using System;
 using System.Collections.Generic;
+using LiftingLoopCapacityCheck;
 
 namespace LiftingLoopStrandCapacityCheckNamespace
 {
-    //A structure that defines often used parameters in the Excel sheet rows
-
-    public class RowInCapacityCheckCalculation
-    {
-
-        /// <summary>
-        /// One row of the report grid. The Excel range names tie each text cell and value cell to a
-        /// named range in the sheet.
-        /// </summary>
-        private string _description;
-        private string _decriptionExcelRange;
-        private string _symbol;
-        private string _value;
-        private string _valueExcelRange;
-        private string _unit;
-        private bool _hilightRed;
-
-        /// <summary>
-        /// Blank spacer row that separates report sections.
-        /// </summary>
-        public RowInCapacityCheckCalculation()
-        {
-            _description = string.Empty;
-            _decriptionExcelRange = string.Empty;
-            _symbol = string.Empty;
-            _value = string.Empty;
-            _valueExcelRange = string.Empty;
-            _unit = string.Empty;
-            _hilightRed = false;
-        }
-
-
-        /// <summary>
-        /// Section header row with description text only and no symbol, value or unit.
-        /// </summary>
-        public RowInCapacityCheckCalculation(
-            string description
-            ,string descriptionExcelRange
-        )
-        {
-            _description = description;
-            _decriptionExcelRange = descriptionExcelRange;
-            _symbol = string.Empty;
-            _value = string.Empty;
-            _valueExcelRange = string.Empty;
-            _unit = string.Empty;
-            _hilightRed = false;
-        }
-
-
-        /// <summary>
-        /// Data row that is not highlighted; the red flag keeps its default value of false.
-        /// </summary>
-        public RowInCapacityCheckCalculation(
-            string description
-            ,string descriptionExcelRange
-            ,string symbol
-            ,string value
-            ,string valueExcelRange
-            ,string unit
-        )
-        {
-            _description = description;
-            _decriptionExcelRange = descriptionExcelRange;
-            _symbol = symbol;
-            _value = value;
-            _valueExcelRange = valueExcelRange;
-            _unit = unit;
-        }
-
-
-        /// <summary>
-        /// Data row that can be flagged red when a check fails.
-        /// </summary>
-        public RowInCapacityCheckCalculation(
-            string description
-            ,string descriptionExcelRange
-            ,string symbol
-            ,string value
-            ,string valueExcelRange
-            ,string unit
-            ,bool hilightRed
-        )
-        {
-            _description = description;
-            _decriptionExcelRange = descriptionExcelRange;
-            _symbol = symbol;
-            _value = value;
-            _valueExcelRange = valueExcelRange;
-            _unit = unit;
-            _hilightRed = hilightRed;
-        }
-
-
-        public string Description
-        {
-            get
-            {
-                return _description;
-            }
-            set
-            {
-                _description = value;
-            }
-        }
-
-        public string DescriptionExcelRange
-        {
-            get
-            {
-                return _decriptionExcelRange;
-            }
-            set
-            {
-                _decriptionExcelRange = value;
-            }
-        }
-
-        public string Symbol
-        {
-            get
-            {
-                return _symbol;
-            }
-            set
-            {
-                _symbol = value;
-            }
-        }
-
-        public string Value
-        {
-            get
-            {
-                return _value;
-            }
-            set
-            {
-                _value = value;
-            }
-        }
-
-        public string ValueExcelRange
-        {
-            get
-            {
-                return _valueExcelRange;
-            }
-            set
-            {
-                _valueExcelRange = value;
-            }
-        }
-
-        public string Unit
-        {
-            get
-            {
-                return _unit;
-            }
-            set
-            {
-                _unit = value;
-            }
-        }
-
-        public bool HilightRed
-        {
-            get
-            {
-                return _hilightRed;
-            }
-            set
-            {
-                _hilightRed = value;
-            }
-        }
-    }
-   
-
     //The Capacity check report is a list of the present structure type
     public class CapacityCheckCalculation
     {
@@ -201,19 +22,19 @@ namespace LiftingLoopStrandCapacityCheckNamespace
         }
 
         /// <summary>
-        /// Maps the grade text to the grade enum. Unknown text gives Undefined, and the
+        /// Maps the grade text to the grade enum. Unknown text gives UNDEFINED_GRADE, and the
         /// specification then decides the strength and partial factor for it.
         /// </summary>
         private LiftingLoopCapacityCheck.eSteelGrades MapToGrade(string sGrade)
         {
-            LiftingLoopCapacityCheck.eSteelGrades eGrade = LiftingLoopCapacityCheck.eSteelGrades.Undefined;
+            LiftingLoopCapacityCheck.eSteelGrades eGrade = LiftingLoopCapacityCheck.eSteelGrades.UNDEFINED_GRADE;
             if (sGrade == GRADE_ST1570_1770)
             {
-                eGrade = LiftingLoopCapacityCheck.eSteelGrades.ST1570_1770;
+                eGrade = LiftingLoopCapacityCheck.eSteelGrades.STRAND_ST1570_1770;
             }
             else if (sGrade == GRADE_ST1630_1860)
             {
-                eGrade = LiftingLoopCapacityCheck.eSteelGrades.ST1630_1860;
+                eGrade = LiftingLoopCapacityCheck.eSteelGrades.STRAND_ST1630_1860;
             }
             return eGrade;
         }
@@ -702,13 +523,13 @@ namespace LiftingLoopStrandCapacityCheckNamespace
 
             switch (eRange)
             {
-                case LiftingLoopCapacityCheck.eLiftingAngleRanges.Ok:
+                case LiftingLoopCapacityCheck.eLiftingAngleRanges.RECOMMENDED:
                     UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.SpreadAngleRangeOK, ref value, ref symbol);
                     break;
-                case LiftingLoopCapacityCheck.eLiftingAngleRanges.NotRecommended:
+                case LiftingLoopCapacityCheck.eLiftingAngleRanges.NOT_RECOMMENDED:
                     UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.SpreadAngleRangeNotRecommended, ref value, ref symbol);
                     break;
-                case LiftingLoopCapacityCheck.eLiftingAngleRanges.Unknown:
+                case LiftingLoopCapacityCheck.eLiftingAngleRanges.NOT_KNOWN:
                     UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.SpreadAngleRangeUnknown, ref value, ref symbol);
                     break;
             }

@@ -7,6 +7,7 @@ using System.Threading;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using System.Diagnostics;
+using LiftingLoopCapacityCheck;
 
 namespace LiftingLoopStrandCapacityCheckNamespace
 {

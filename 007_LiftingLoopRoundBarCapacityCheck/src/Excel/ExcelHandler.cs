@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 using LiftingLoopRoundBarCapacityCheckNamespace;
+using LiftingLoopCapacityCheck;
 
 namespace Excel
 {

@@ -18,21 +18,21 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
 
 		/// <summary>
 		/// The S235 and S355 grades match by prefix, so subgrades such as "S235JR" map to the base
-		/// grade. The stainless grades must match exactly. Anything else maps to eErrorWithMapping.
+		/// grade. The stainless grades must match exactly. Anything else maps to UNDEFINED_GRADE.
 		/// </summary>
 		private eSteelGrades MapToGrade(string sGrade)
 		{
-			eSteelGrades eGrade = eSteelGrades.eErrorWithMapping;
+			eSteelGrades eGrade = eSteelGrades.UNDEFINED_GRADE;
 			// The prefix checks run before the exact checks, and the order among them does not
 			// matter because the four strings cannot overlap.
 			if (sGrade.StartsWith(GRADE_PREFIX_S235))
-				eGrade = eSteelGrades.eS235;
+				eGrade = eSteelGrades.STRUCTURAL_S235;
 			else if (sGrade.StartsWith(GRADE_PREFIX_S355))
-				eGrade = eSteelGrades.eS355;
+				eGrade = eSteelGrades.STRUCTURAL_S355;
 			else if (sGrade == GRADE_STAINLESS)
-				eGrade = eSteelGrades.eFstainlessSteel1_4301;
+				eGrade = eSteelGrades.STAINLESS_1_4301;
 			else if (sGrade == GRADE_ACID_PROOF)
-				eGrade = eSteelGrades.eFstainlessSteel1_4404;
+				eGrade = eSteelGrades.ACID_PROOF_1_4404;
 			return eGrade;
 		}
 
@@ -345,13 +345,13 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
 			symbol = string.Empty;
 			switch (eRange)
 			{
-				case eLiftingAngleRanges.eAngleIsOptimal:
+				case eLiftingAngleRanges.RECOMMENDED:
 					UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.SpreadAngleRangeOK, ref value, ref symbol);
 					break;
-				case eLiftingAngleRanges.eAngleIsTooBig:
+				case eLiftingAngleRanges.NOT_RECOMMENDED:
 					UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.SpreadAngleRangeNotRecommended, ref value, ref symbol);
 					break;
-				case eLiftingAngleRanges.eAngleIsUnknown:
+				case eLiftingAngleRanges.NOT_KNOWN:
 					UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.SpreadAngleRangeUnknown, ref value, ref symbol);
 					break;
 			}
