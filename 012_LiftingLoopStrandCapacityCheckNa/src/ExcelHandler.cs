@@ -123,17 +123,13 @@ namespace LiftingLoopStrandCapacityCheckNamespace
         //*************************************************************************************
         private bool StartExcel()
         {
-            // Creates Excel through COM from a class id, but only when no instance is held yet.
-            // The as cast gives null, and state stays false, if the created object is not an
-            // Excel.Application. state is true only when this call created the instance. The
-            // window is made visible on every call so the user sees the report.
+            // Creates Excel, but only when no instance is held yet. state is true only when
+            // this call created the instance. The window is made visible on every call so the
+            // user sees the report.
             bool state = false;
             if( _applicationExcel == null )
             {
-                const string excelClassId = "00024500-0000-0000-C000-000000000046";
-                System.Guid excelClassGuid = new System.Guid( excelClassId );
-                System.Type excelType = System.Type.GetTypeFromCLSID( excelClassGuid );
-                _applicationExcel     = System.Activator.CreateInstance( excelType ) as Excel.Application;
+                _applicationExcel     = new Excel.Application();
 
                 if( _applicationExcel != null ) state = true;
             }

@@ -292,12 +292,9 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
             // it returns false even though Excel is already running.
             if (_applicationExcel == null)
             {
-                // Creates Excel through its COM class id, so no Excel interop assembly is needed
-                // at run time.
-                _applicationExcel = (Excel.Application)
-                    Activator.CreateInstance(
-                    Type.GetTypeFromCLSID(
-                    new Guid(@"00024500-0000-0000-C000-000000000046")));
+                // Creates Excel from Excel.Application; with the embedded declarations above no
+                // Excel interop assembly is needed at run time.
+                _applicationExcel = new Excel.Application();
                 if (_applicationExcel != null)
                     success = true;
             }
