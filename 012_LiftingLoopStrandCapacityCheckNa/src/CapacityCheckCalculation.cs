@@ -160,7 +160,7 @@ namespace LiftingLoopStrandCapacityCheckNamespace
 
 
                 UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.CoverThicknessCheck, ref sDescription, ref sExcelRange);
-                row = new RowInCapacityCheckCalculation(sDescription, "PartialFactors");
+                row = new RowInCapacityCheckCalculation(sDescription, "CoverThicknessCheck");
                 capacityCheckReport.Add(row);
 
                 UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.ConcreteNominalCoverOnStraightPart, ref sDescription, ref sExcelRange);

@@ -329,6 +329,8 @@ namespace LiftingLoopStrandCapacityCheckNamespace
             public const string ConcretePartialFactorDescription        = "ConcretePartialFactorDescription";
             public const string ConcretePartialFactor                   = "ConcretePartialFactor";
 
+            public const string CoverThicknessCheck                     = "CoverThicknessCheck";
+
             public const string ConcreteNominalCoverOnStraightPartDescription = "ConcreteNominalCoverStraightDescription";
             public const string ConcreteNominalCoverOnStraightPart            = "NominalCoverStraight";
 
