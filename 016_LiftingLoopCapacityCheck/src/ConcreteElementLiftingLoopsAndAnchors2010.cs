@@ -690,7 +690,7 @@ namespace LiftingLoopCapacityCheck
                     {
                         dReductionFactor = 1.25 * dReductionFactor;
                     }
-                    else if (dReductionFactor <= 0.90)
+                    else if (dReductionFactor > 0.80 && dReductionFactor <= 0.90)
                     {
                         dReductionFactor = 1.0;
                     }
