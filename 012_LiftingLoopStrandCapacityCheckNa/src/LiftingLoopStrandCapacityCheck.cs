@@ -544,9 +544,8 @@ namespace LiftingLoopStrandCapacityCheckNamespace
         }
 
         /// <summary>
-        /// Index 0 is yes and index 1 is no. The same call also enables or disables the
-        /// cover-at-bending box, so the order of the calls in SetInputInformationFields decides the
-        /// final enabled state.
+        /// Index 0 is yes and index 1 is no. The cover-at-bending box follows the bending alone
+        /// (SetBendedInsideConcrete), not the bond.
         /// </summary>
         private bool SetConcreteBondConditions(bool areGoodConditions)
         {
@@ -556,12 +555,10 @@ namespace LiftingLoopStrandCapacityCheckNamespace
                 if (areGoodConditions)
                 {
                     comboBoxGoodBondConditions.SelectedIndex = 0;
-                    textBoxConcreteCoverThicknessNominalAtBending.Enabled = true;
                 }
                 else
                 {
                     comboBoxGoodBondConditions.SelectedIndex = 1;
-                    textBoxConcreteCoverThicknessNominalAtBending.Enabled = false;
                 }
             }
             catch (Exception ex)
