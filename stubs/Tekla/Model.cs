@@ -36,9 +36,6 @@ namespace Tekla.Structures
             return true;
         }
     }
-
-    /// <summary>Placeholder: the suite only imports or aliases this namespace.</summary>
-    public static class ModelInternalNamespacePlaceholder { }
 }
 
 namespace Tekla.Structures.ModelInternal

@@ -22,23 +22,13 @@ namespace Tekla.Structures.Plugins
     [AttributeUsage(AttributeTargets.Class)]
     public class PluginUserInterfaceAttribute : Attribute
     {
-        internal readonly string Description;
-
-        public PluginUserInterfaceAttribute(string description)
-        {
-            Description = description;
-        }
+        public PluginUserInterfaceAttribute(string description) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class InputObjectDependencyAttribute : Attribute
     {
-        internal readonly PluginBase.InputObjectDependency Dependency;
-
-        public InputObjectDependencyAttribute(PluginBase.InputObjectDependency dependency)
-        {
-            Dependency = dependency;
-        }
+        public InputObjectDependencyAttribute(PluginBase.InputObjectDependency dependency) { }
     }
 
     /// <summary>

@@ -51,11 +51,11 @@ namespace Tekla.Structures.Model
 
         internal override double? ReportDouble(string name)
         {
-            double length = PolygonLength() * NumberOfBars() / Math.Max(GlobalBarPolygons().Count(), 1);
+            double barLength = PolygonLength() / Math.Max(GlobalBarPolygons().Count(), 1);
             switch (name)
             {
-                case "LENGTH": return length / NumberOfBars();
-                case "WEIGHT": return length * Math.PI * Diameter() * Diameter() / 4 * MaterialItem.SteelDensity * 1e-9;
+                case "LENGTH": return barLength;
+                case "WEIGHT": return barLength * NumberOfBars() * Math.PI * Diameter() * Diameter() / 4 * MaterialItem.SteelDensity * 1e-9;
                 default: return base.ReportDouble(name);
             }
         }
