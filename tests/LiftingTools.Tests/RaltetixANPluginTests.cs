@@ -9,6 +9,7 @@ namespace LiftingTools.Tests
     /// The RaltetixAN anchor plug-in (002 on 001) run as Tekla runs it: through the host stand-in,
     /// on the example sandwich walls.
     /// </summary>
+    [Collection("Tekla host")]
     public class RaltetixANPluginTests
     {
         private static string Example(string name)
