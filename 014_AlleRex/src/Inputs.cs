@@ -3,7 +3,7 @@ namespace AlleRex
     using System.Collections.Generic;
 
     using Common;
-    using Common.Variables;
+    using static Common.Variables;
     using Tekla.Structures.Geometry3d;
     using Tekla.Structures.Model;
     using Tekla.Structures.Plugins;

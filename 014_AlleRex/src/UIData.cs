@@ -1,6 +1,6 @@
 namespace AlleRex
 {
-    using Common.Variables;
+    using static Common.Variables;
     using Tekla.Structures.Plugins;
 
     /// <summary>

@@ -4,7 +4,7 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using System.Collections;
-using Common.Variables;
+using static Common.Variables;
 using System.Windows.Forms;
 
 namespace PelveRel
