@@ -12,8 +12,7 @@ namespace AlleRex
     {
         #region Constants
         /// <summary>
-        /// These indexes apply only when the loop type is SCRLOOP, and the constant names do not
-        /// match the sizes they map to: index 2 maps to SIZE_25 and index 3 maps to SIZE_40.
+        /// These indexes apply only when the loop type is SCR.
         /// </summary>
         public const int SCRLoopSize12Index = 0;
         public const int SCRLoopSize16LIndex = 1;
@@ -62,17 +61,17 @@ namespace AlleRex
         public int StartNumber;
 
         /// <summary>
-        /// Any index other than INCLINED_30_DEGREES falls back to HORIZONTAL, so out-of-range
-        /// stored values are read as horizontal.
+        /// Any index other than _30 falls back to _0, so out-of-range stored values are read as
+        /// horizontal.
         /// </summary>
         public LiftingAngleEnum LiftingAngle
         {
             get
             {
-                LiftingAngleEnum liftingAngle = LiftingAngleEnum.HORIZONTAL;
-                if (this._liftingAngleIndex == (int)LiftingAngleEnum.INCLINED_30_DEGREES)
+                LiftingAngleEnum liftingAngle = LiftingAngleEnum._0;
+                if (this._liftingAngleIndex == (int)LiftingAngleEnum._30)
                 {
-                    liftingAngle = LiftingAngleEnum.INCLINED_30_DEGREES;
+                    liftingAngle = LiftingAngleEnum._30;
                 }
 
                 return liftingAngle;
@@ -88,10 +87,10 @@ namespace AlleRex
         {
             get
             {
-                DimensionsTypeEnum loopDimensionsType = DimensionsTypeEnum.DIMENSION;
-                if (this._loopDimensionsTypeIndex == (int)DimensionsTypeEnum.OUTSIDE_OUTSIDE)
+                DimensionsTypeEnum loopDimensionsType = DimensionsTypeEnum.Automatic;
+                if (this._loopDimensionsTypeIndex == (int)DimensionsTypeEnum.Custom)
                 {
-                    loopDimensionsType = DimensionsTypeEnum.OUTSIDE_OUTSIDE;
+                    loopDimensionsType = DimensionsTypeEnum.Custom;
                 }
 
                 return loopDimensionsType;
@@ -107,10 +106,10 @@ namespace AlleRex
         {
             get
             {
-                LoopTypeEnum loopType = LoopTypeEnum.SMARTELEMENT;
-                if (this._loopTypeIndex == (int)LoopTypeEnum.SCRLOOP)
+                LoopTypeEnum loopType = LoopTypeEnum.SC;
+                if (this._loopTypeIndex == (int)LoopTypeEnum.SCR)
                 {
-                    loopType = LoopTypeEnum.SCRLOOP;
+                    loopType = LoopTypeEnum.SCR;
                 }
 
                 return loopType;
@@ -124,67 +123,66 @@ namespace AlleRex
 
         /// <summary>
         /// The same index maps to different sizes depending on the loop type. For example, index 2
-        /// gives SIZE_25 for SCRLOOP and SIZE_20 for any other type. Unknown indexes fall back to
-        /// SIZE_12.
+        /// gives _20L for SCR and _16 for SC. Unknown indexes fall back to _12.
         /// </summary>
         public LoopSizeEnum LoopSize
         {
             get
             {
-                LoopSizeEnum loopSize = LoopSizeEnum.SIZE_12;
+                LoopSizeEnum loopSize = LoopSizeEnum._12;
 
-                if (this._loopTypeIndex == (int)LoopTypeEnum.SCRLOOP)
+                if (this._loopTypeIndex == (int)LoopTypeEnum.SCR)
                 {
                     if (this._loopSizeIndex == SCRLoopSize16LIndex)
                     {
-                        loopSize = LoopSizeEnum.SIZE_16;
+                        loopSize = LoopSizeEnum._16L;
                     }
                     else if (this._loopSizeIndex == SCRLoopSize20LIndex)
                     {
-                        loopSize = LoopSizeEnum.SIZE_25;
+                        loopSize = LoopSizeEnum._20L;
                     }
                     else if (this._loopSizeIndex == SCRLoopSize25LXIndex)
                     {
-                        loopSize = LoopSizeEnum.SIZE_40;
+                        loopSize = LoopSizeEnum._25LX;
                     }
                 }
                 else
                 {
                     if (this._loopSizeIndex == 1)
                     {
-                        loopSize = LoopSizeEnum.SIZE_16;
+                        loopSize = LoopSizeEnum._16L;
                     }
                     else if (this._loopSizeIndex == 2)
                     {
-                        loopSize = LoopSizeEnum.SIZE_20;
+                        loopSize = LoopSizeEnum._16;
                     }
                     else if (this._loopSizeIndex == 3)
                     {
-                        loopSize = LoopSizeEnum.SIZE_25;
+                        loopSize = LoopSizeEnum._20L;
                     }
                     else if (this._loopSizeIndex == 4)
                     {
-                        loopSize = LoopSizeEnum.SIZE_32;
+                        loopSize = LoopSizeEnum._20;
                     }
                     else if (this._loopSizeIndex == 5)
                     {
-                        loopSize = LoopSizeEnum.SIZE_40;
+                        loopSize = LoopSizeEnum._25LX;
                     }
                     else if (this._loopSizeIndex == 6)
                     {
-                        loopSize = LoopSizeEnum.SIZE_50;
+                        loopSize = LoopSizeEnum._25L;
                     }
                     else if (this._loopSizeIndex == 7)
                     {
-                        loopSize = LoopSizeEnum.SIZE_63;
+                        loopSize = LoopSizeEnum._25;
                     }
                     else if (this._loopSizeIndex == 8)
                     {
-                        loopSize = LoopSizeEnum.SIZE_63L;
+                        loopSize = LoopSizeEnum._32L;
                     }
                     else if (this._loopSizeIndex == 9)
                     {
-                        loopSize = LoopSizeEnum.SIZE_80;
+                        loopSize = LoopSizeEnum._32;
                     }
                 }
 
