@@ -172,9 +172,9 @@ namespace VellaVia
                 // loop lies in the local XZ plane, with Z pointing up at the top bend and the legs
                 // running toward -Z.
                 ClassCoordinateSystems.IxnovanPBLoopCoordinateSystem(_model,
-                                                                          _data.Inputs.FirstPickedPoint,
-                                                                          _data.Inputs.SecondPickedPoint,
-                                                                          _data.Inputs.ThirdPickedPoint,
+                                                                          originalWorkPlane.TransformationMatrixToGlobal.Transform(_data.Inputs.FirstPickedPoint),
+                                                                          originalWorkPlane.TransformationMatrixToGlobal.Transform(_data.Inputs.SecondPickedPoint),
+                                                                          originalWorkPlane.TransformationMatrixToGlobal.Transform(_data.Inputs.ThirdPickedPoint),
                                                                           ref ixnovanPBLoopCS);
 
                 TransformationPlane ixnovanPBLoopWorkPlane = new TransformationPlane(ixnovanPBLoopCS);

@@ -1,11 +1,11 @@
 using PelviVex;
-using PelviVex.Enums;
+using static PelviVex.Enums;
 
 namespace LordeRa
 {
     /// <summary>
     /// Fallback values that PluginMain.SetInputDefaultValues applies when a dialog field was left
-    /// empty. Enum defaults are cast to int before they are stored in the dialog data.
+    /// empty. Enum defaults are stored as the list index that the UIData getter reads.
     /// </summary>
     public class DefaultUIValues
     {
@@ -14,16 +14,16 @@ namespace LordeRa
         /// </summary>
         #region UIContainerPage
         public const double LoopShareOfElementWeight = 50;
-        public const LiftingAngleEnum LiftingAngle = LiftingAngleEnum.angle60;
+        public const LiftingAngleEnum LiftingAngle = LiftingAngleEnum._30;
         #endregion
 
         /// <summary>
         /// Static lables for PBLiftingLoop labels.
         /// </summary>
         #region PBLiftingLoop
-        public const LoopSizeEnum LoopSize = LoopSizeEnum.M27;
-        public const LoopTypeEnum LoopType = LoopTypeEnum.Loop;
-        public const ConcreteStrengthEnum ConcreteStrength = ConcreteStrengthEnum.B25;
+        public const LoopSizeEnum LoopSize = LoopSizeEnum.Automatic;
+        public const LoopTypeEnum LoopType = LoopTypeEnum.PBKAndPB;
+        public const ConcreteStrengthEnum ConcreteStrength = ConcreteStrengthEnum._15;
         public const double LoopLength = 1600.0;
 
         public const string ProductDescription = "";

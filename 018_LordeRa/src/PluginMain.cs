@@ -73,7 +73,7 @@ namespace LordeRa
                 // is inserted if data setup or initialization fails.
                 if (!InitializePluginData(ref modelObjectCreatorData) || !modelObjectCreator.Initialize(modelObjectCreatorData) || !modelObjectCreator.InsertObjectsOfPlugin())
                 {
-                    MessageBox.Show("Error occured in the plugin creation. 'LiftingLoopSandwich'");
+                    MessageBox.Show("Error occured in the plugin creation. 'IxnovanPBLoop'");
                 }
             }
             catch (Exception Exc)
@@ -129,7 +129,8 @@ namespace LordeRa
             {
                 if (IsDefaultValue(data.LoopType))
                 {
-                    data.LoopType = (int)DefaultUIValues.LoopType;
+                    // The list index that LiftingLoopType reads: 0 is PBR, 1 the PB loop.
+                    data.LoopType = DefaultUIValues.LoopType == Enums.LoopTypeEnum.PBR ? 0 : 1;
                 }
                 if (IsDefaultValue(data.LoopSize))
                 {
@@ -145,7 +146,12 @@ namespace LordeRa
                 }
                 if (IsDefaultValue(data.LiftingAngle))
                 {
-                    data.LiftingAngle = (int)DefaultUIValues.LiftingAngle;
+                    // The list index that PanelLiftingAngle reads: 0 is 60 degrees (_30), 1 is 90.
+                    data.LiftingAngle = DefaultUIValues.LiftingAngle == Enums.LiftingAngleEnum._30 ? 0 : 1;
+                }
+                if (IsDefaultValue(data.LoopHeight))
+                {
+                    data.LoopHeight = DefaultUIValues.LoopLength;
                 }
 
                 if (IsDefaultValue(data.ProductDescription))

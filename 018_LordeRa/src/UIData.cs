@@ -1,7 +1,7 @@
 using System;
 using Tekla.Structures.Plugins;
 using PelviVex;
-using PelviVex.Enums;
+using static PelviVex.Enums;
 
 
 namespace LordeRa
@@ -64,7 +64,7 @@ namespace LordeRa
             {
                 // Index 0 is PBR; every other value, including negatives, is PBL.
                 if (this.LoopType == 0) return LoopTypeEnum.PBR;
-                else return LoopTypeEnum.PBL;
+                else return LoopTypeEnum.PBKAndPB;
             }
         }
         public LoopSizeEnum LiftingLoopSize
@@ -75,21 +75,21 @@ namespace LordeRa
                 // with LoopType. Index 0 and any index with no entry give Automatic.
                 if (LoopType == 0)
                 {
-                    if (LoopSize == 1) return LoopSizeEnum.PBR1022;
-                    else if (LoopSize == 2) return LoopSizeEnum.PBR1225;
-                    else if (LoopSize == 3) return LoopSizeEnum.PBR1422;
-                    else if (LoopSize == 4) return LoopSizeEnum.PBR1620;
-                    else if (LoopSize == 5) return LoopSizeEnum.PBR2028;
-                    else if (LoopSize == 6) return LoopSizeEnum.FalseHanger;
+                    if (LoopSize == 1) return LoopSizeEnum._10;
+                    else if (LoopSize == 2) return LoopSizeEnum._12;
+                    else if (LoopSize == 3) return LoopSizeEnum._14;
+                    else if (LoopSize == 4) return LoopSizeEnum._16;
+                    else if (LoopSize == 5) return LoopSizeEnum._20;
+                    else if (LoopSize == 6) return LoopSizeEnum._25;
                     else return LoopSizeEnum.Automatic;
                 }
                 else
                 {
-                    if (LoopSize == 1) return LoopSizeEnum.PBL2203;
-                    else if (LoopSize == 2) return LoopSizeEnum.PBL2502;
-                    else if (LoopSize == 3) return LoopSizeEnum.PBL2802;
-                    else if (LoopSize == 4) return LoopSizeEnum.PBL3302;
-                    else if (LoopSize == 5) return LoopSizeEnum.PBL4202;
+                    if (LoopSize == 1) return LoopSizeEnum._10;
+                    else if (LoopSize == 2) return LoopSizeEnum._12;
+                    else if (LoopSize == 3) return LoopSizeEnum._14;
+                    else if (LoopSize == 4) return LoopSizeEnum._16;
+                    else if (LoopSize == 5) return LoopSizeEnum._20;
                     else return LoopSizeEnum.Automatic;
                 }
             }
@@ -99,8 +99,8 @@ namespace LordeRa
             get
             {
                 // Only list index 1 gives strength 35; 0 and every other value give 25.
-                if (ConcreteStrength == 1) return ConcreteStrengthEnum.ConcreteStrength35;   
-                else return  ConcreteStrengthEnum.ConcreteStrength25;
+                if (ConcreteStrength == 1) return ConcreteStrengthEnum._20;   
+                else return  ConcreteStrengthEnum._15;
             }
             set
             {
@@ -113,8 +113,8 @@ namespace LordeRa
             get
             {
                  // Index 0 is 60 degrees; any other value gives 90 degrees.
-                 if (LiftingAngle == 0) return LiftingAngleEnum.Angle60;
-                 else return LiftingAngleEnum.Angle90;
+                 if (LiftingAngle == 0) return LiftingAngleEnum._30;
+                 else return LiftingAngleEnum._0;
             }
         }
         

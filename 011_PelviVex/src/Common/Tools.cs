@@ -5,7 +5,7 @@ using Solid = Tekla.Structures.Solid;
 using Tekla.Structures.Geometry3d; 
 using Tekla.Structures.Model.UI; 
 using Tekla.Structures.Datatype;
-using IxnovanPBLoopGeometry_BL;
+using VellaVia;
 
 namespace Common
 {
