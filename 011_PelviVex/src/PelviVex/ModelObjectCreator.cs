@@ -311,7 +311,7 @@ namespace PelviVex
 						{
 							CheckIfPickedLoopIsTooWeak(size, ref designGuideValues, ref isLoopToWeak);
 						}
-						else if (data.LoopInformation.LoopType == Enums.LoopTypeEnum.PBKAndPB)
+						else if (data.LoopInformation.LoopType == Enums.LoopTypeEnum.PBKAndPB && size != Enums.LoopSizeEnum.Automatic)
 						{
 							CheckIfPickedLoopIsTooWeak(size, ref designGuideValues, ref isLoopToWeak);
 						}
