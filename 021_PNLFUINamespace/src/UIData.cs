@@ -1,5 +1,5 @@
 using Tekla.Structures.Plugins;
-using Common.Variables;
+using static Common.Variables;
 
 namespace PNLF_UI_Namespace
 {
@@ -44,21 +44,20 @@ namespace PNLF_UI_Namespace
 
         public YesNoEnum CreateBending
         {
-            // Only a stored 1 reads as YES; 0 and any other value read as NO.
-            get { return this._createBendingIndex == 1 ? YesNoEnum.YES : this._createBendingIndex == 0 ? YesNoEnum.NO : YesNoEnum.NO; }
-            // Setters store the enum's numeric value, so a value reads back unchanged only while
-            // each enum member's number equals the index its getter checks.
+            // Only a stored 1 reads as Yes; 0 and any other value read as No.
+            get { return this._createBendingIndex == 1 ? YesNoEnum.Yes : this._createBendingIndex == 0 ? YesNoEnum.No : YesNoEnum.No; }
+            // Setters store the enum's numeric value, which is the index its getter checks.
             set { this._createBendingIndex = (int)value; }
         }
 
-        public LiftingAngleEnum LiftingAngle
+        public SpreadAngleEnum LiftingAngle
         {
             get {
                 // Indices 1 to 4 pick an angle; 0 or any other value falls to the enum's default.
-                return this._spreadAngleIndex == 1 ? LiftingAngleEnum._0degrees :
-                    this._spreadAngleIndex == 2 ? LiftingAngleEnum._30degrees_SHORT :
-                    this._spreadAngleIndex == 3 ? LiftingAngleEnum._45degrees_MEDIUM : 
-                    this._spreadAngleIndex == 4 ? LiftingAngleEnum._60degrees_LONG : default(LiftingAngleEnum);
+                return this._spreadAngleIndex == 1 ? SpreadAngleEnum._45 :
+                    this._spreadAngleIndex == 2 ? SpreadAngleEnum._60 :
+                    this._spreadAngleIndex == 3 ? SpreadAngleEnum._90 : 
+                    this._spreadAngleIndex == 4 ? SpreadAngleEnum._120 : default(SpreadAngleEnum);
             }
             set { this._spreadAngleIndex = (int)value; }
         }
@@ -66,9 +65,9 @@ namespace PNLF_UI_Namespace
         public DimensionsTypeEnum LoopDimensionsType
         {
             get {
-                // Only 1 selects TO_BEND; every other value, including the default 0, gives
-                // TO_CENTER.
-                return this._loopDimensionsTypeIndex == 1 ? DimensionsTypeEnum.TO_BEND : DimensionsTypeEnum.TO_CENTER;
+                // Only 1 selects Custom; every other value, including the default 0, gives
+                // Automatic.
+                return this._loopDimensionsTypeIndex == 1 ? DimensionsTypeEnum.Custom : DimensionsTypeEnum.Automatic;
             }
             set { this._loopDimensionsTypeIndex = (int)value; }
         }
@@ -76,21 +75,21 @@ namespace PNLF_UI_Namespace
         public LoopTypeEnum LoopType
         {
             get {
-                // Indices 1 to 5 pick a material or shape; anything else, including the default 0,
-                // gives ROUND_LOOP.
-                return this._loopTypeIndex == 1 ? LoopTypeEnum.ROUND_MATERIAL :
-                    this._loopTypeIndex == 2 ? LoopTypeEnum.VIERENDEEL :
-                    this._loopTypeIndex == 3 ? LoopTypeEnum.OPEN_ARCH :
-                    this._loopTypeIndex == 4 ? LoopTypeEnum.SPRING_RING :
-                    this._loopTypeIndex == 5 ? LoopTypeEnum.SQUARE_MATERIAL : LoopTypeEnum.ROUND_LOOP;
+                // Indices 1 to 5 pick PNLF2 to PNLF6; anything else, including the default 0,
+                // gives PNLF1.
+                return this._loopTypeIndex == 1 ? LoopTypeEnum.PNLF2 :
+                    this._loopTypeIndex == 2 ? LoopTypeEnum.PNLF3 :
+                    this._loopTypeIndex == 3 ? LoopTypeEnum.PNLF4 :
+                    this._loopTypeIndex == 4 ? LoopTypeEnum.PNLF5 :
+                    this._loopTypeIndex == 5 ? LoopTypeEnum.PNLF6 : LoopTypeEnum.PNLF1;
             }
             set { this._loopTypeIndex = (int)value; }
         }
     }
 
     /// <summary>
-    /// Integer defaults are stored indices, not enum values: LoopLiftingAngle 1 reads as _0degrees,
-    /// and LoopType 0 reads as ROUND_LOOP.
+    /// Integer defaults are stored indices: LoopLiftingAngle 1 reads as _45, and LoopType 0 reads
+    /// as PNLF1.
     /// </summary>
     public class DefaultUIValues
     {

@@ -1,5 +1,5 @@
 using Common;
-using Common.LoopGeometryInfo;
+using static Common.LoopGeometryInfo;
 using System;
 using System.Collections.Generic;
 using Tekla.Structures.Geometry3d;
@@ -432,9 +432,9 @@ namespace PNLF_BL_Namespace
                 }
                 else
                 {
-                    // A 90 degree arc of radius 50 on each side adds up to half of a full circle,
-                    // 2 * PI * 50 / 2 * 2, which is about 314.2.
-                    double arcLenght = 2 * Math.PI * 50;
+                    // A 90 degree arc on each side, of the radius the top arc points give (half the
+                    // loop width less half a diameter), adds up to half of a full circle.
+                    double arcLenght = Math.PI * (0.5 * _data.Dimensions.LoopWidthUntilOuterEdges - 0.5 * _reinforcingBarActualDiameter);
                     // If the pipe is shorter than the arc length, this goes negative and the leg
                     // points upward.
                     double verticalSegmentLenght = (_designGuideValues.TopShellPipeLenght - arcLenght + 2) * 0.5;
