@@ -36,7 +36,7 @@ namespace LiftingInserts_UI_Namespace
     public const UIData.eLiftingStudMaterialIndexes LIFTING_HOLE_LIFTING_PART_MATERIAL = UIData.eLiftingStudMaterialIndexes.S355J2;
     public const UIData.eLiftingHoleReinforcingPipeMaterialIndexes LIFTING_HOLE_LIFTING_PIPE_MATERIAL = UIData.eLiftingHoleReinforcingPipeMaterialIndexes.PLASTIC_3_MM;
     public const UIData.eLiftingHoleDiameterIndexes LIFTING_HOLE_DIAMETER = UIData.eLiftingHoleDiameterIndexes.AUTOMATIC;
-    public const CommonFunctions.YesNoEnum LIFTING_HOLE_REINFORCING_CREATION = CommonFunctions.YesNoEnum.YES;
+    public const Variables.YesNoEnum LIFTING_HOLE_REINFORCING_CREATION = Variables.YesNoEnum.Yes;
     /// <summary>
     /// Longitudinal distance of the lifting hole from the lifting loop, in model units.
     /// </summary>
@@ -91,7 +91,7 @@ namespace LiftingInserts_UI_Namespace
     /// the load, so 10 kN becomes 20 kN.
     /// </summary>
     public const double ROTATE_WEIGHT_FACTOR = 2.0;
-    public const CommonFunctions.YesNoEnum MARK_CENTER_OF_GRAVITY = CommonFunctions.YesNoEnum.YES;
+    public const Variables.YesNoEnum MARK_CENTER_OF_GRAVITY = Variables.YesNoEnum.Yes;
     /// <summary>
     /// Size of the centre of gravity symbol. It is drawn only while MARK_CENTER_OF_GRAVITY is YES.
     /// </summary>

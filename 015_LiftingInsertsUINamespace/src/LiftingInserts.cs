@@ -85,7 +85,7 @@ namespace LiftingInserts_UI_Namespace
 
                     // Only the exact runtime types Component and CustomPart are refused. Any other
                     // model object, such as a part or an assembly, is accepted as the cast unit.
-                    if (oPickedObject.GetType() == typeof(Component) || oPickedObject.GetType() == typeof(CustomPart))
+                    if (oPickedObject.GetType() == typeof(Tekla.Structures.Model.Component) || oPickedObject.GetType() == typeof(CustomPart))
                     {
                         System.Windows.Forms.MessageBox.Show("The picked object has an invalid type '" + oPickedObject.GetType().ToString() + "', please select a cast unit.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
@@ -122,7 +122,7 @@ namespace LiftingInserts_UI_Namespace
                 // rather than a cached object.
                 Model oModel = new Model();
                 //top precast as model object
-                ((Inputs)m_oInputs).InputPartAsModelObject = oModel.SelectModelObject(oInput[0].GetInput() as Identifier) as ModelObject;
+                ((Inputs)m_oInputs).InputPartAsModelObject = oModel.SelectModelObject(oInput[0].GetInput() as Tekla.Structures.Identifier) as ModelObject;
 
             }
             catch (Exception ex)

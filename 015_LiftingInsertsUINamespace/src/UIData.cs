@@ -180,7 +180,7 @@ namespace LiftingInserts_UI_Namespace
 
         // Properties
 
-        public CommonFunctions.YesNoEnum CreateLiftingHoleReinforcing
+        public Variables.YesNoEnum CreateLiftingHoleReinforcing
         {
             // The stored index 0 reads as Yes and 1 reads as No. Any other stored value also reads
             // as No.
@@ -188,23 +188,22 @@ namespace LiftingInserts_UI_Namespace
             {
                 if (this.iCreateLiftingHoleReinforcing == 0)
                 {
-                    return CommonFunctions.YesNoEnum.Yes;
+                    return Variables.YesNoEnum.Yes;
                 }
                 if (this.iCreateLiftingHoleReinforcing == 1)
                 {
-                    return CommonFunctions.YesNoEnum.No;
+                    return Variables.YesNoEnum.No;
                 }
-                return CommonFunctions.YesNoEnum.No;
+                return Variables.YesNoEnum.No;
             }
-            // This stores the enum's underlying integer unchanged. The getter reads only 0 as Yes,
-            // so the enum's numeric values decide what a round trip gives back.
+            // Stores the index the getter reads: 0 for Yes, 1 for No.
             set
             {
-                this.iCreateLiftingHoleReinforcing = (int)value;
+                this.iCreateLiftingHoleReinforcing = value == Variables.YesNoEnum.Yes ? 0 : 1;
             }
         }
 
-        public CommonFunctions.YesNoEnum MarkCenterOfGravity
+        public Variables.YesNoEnum MarkCenterOfGravity
         {
             // This uses the same stored rule as CreateLiftingHoleReinforcing: 0 is Yes, and
             // everything else is No.
@@ -212,18 +211,18 @@ namespace LiftingInserts_UI_Namespace
             {
                 if (this.iMarkCenterOfGravity == 0)
                 {
-                    return CommonFunctions.YesNoEnum.Yes;
+                    return Variables.YesNoEnum.Yes;
                 }
                 if (this.iMarkCenterOfGravity == 1)
                 {
-                    return CommonFunctions.YesNoEnum.No;
+                    return Variables.YesNoEnum.No;
                 }
-                return CommonFunctions.YesNoEnum.No;
+                return Variables.YesNoEnum.No;
             }
             set
             {
-                // As with the reinforcing setter, the stored integer is the enum's own value.
-                this.iMarkCenterOfGravity = (int)value;
+                // As with the reinforcing setter: 0 for Yes, 1 for No.
+                this.iMarkCenterOfGravity = value == Variables.YesNoEnum.Yes ? 0 : 1;
             }
         }
 

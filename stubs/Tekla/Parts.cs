@@ -18,8 +18,8 @@ namespace Tekla.Structures.Model
 
         /// <summary>
         /// Cross-section of the profile: "H*W" is a rectangle of height H and width W, "PLT" a
-        /// plate of thickness T ("PLT*W": thickness T, width W), "DD" a round bar of diameter D.
-        /// Other profiles have no size here.
+        /// plate of thickness T ("PLT*W": thickness T, width W), "DD" a round bar of diameter D,
+        /// "PDD*T" a tube of diameter D and wall T. Other profiles have no size here.
         /// </summary>
         internal void GetDimensions(out double height, out double width, out bool round)
         {
@@ -29,10 +29,10 @@ namespace Tekla.Structures.Model
             bool plate = profile.StartsWith("PL");
             if (plate)
                 profile = profile.Substring(2);
-            else if (profile.StartsWith("D"))
+            else if (profile.StartsWith("D") || profile.StartsWith("PD"))
             {
                 round = true;
-                profile = profile.Substring(1);
+                profile = profile.Substring(profile.IndexOf('D') + 1).Split('*')[0];
             }
             double[] numbers = profile.Split('*').Select(n => double.TryParse(n, NumberStyles.Float, CultureInfo.InvariantCulture, out double d) ? d : 0).ToArray();
             if (round || numbers.Length == 1)
@@ -407,7 +407,9 @@ namespace Tekla.Structures.Model
             double height, width;
             bool round;
             Profile.GetDimensions(out height, out width, out round);
-            return round ? Math.PI * height * height / 4 : height * width;
+            string[] tube = Profile.ProfileString.Trim().ToUpperInvariant().Split('*');
+            double bore = tube.Length == 2 && tube[0].StartsWith("PD") ? height - 2 * double.Parse(tube[1], CultureInfo.InvariantCulture) : 0;
+            return round ? Math.PI * (height * height - bore * bore) / 4 : height * width;
         }
     }
 

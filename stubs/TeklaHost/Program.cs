@@ -8,7 +8,8 @@
 //   beam  <label> <name> <profile> <material> <class> x1 y1 z1 x2 y2 z2
 //   plate <label> <name> <profile> <material> <class> x1 y1 z1 x2 y2 z2 x3 y3 z3 ...
 //   assembly <label of main part> <label of secondary part> ...
-//   pick <label>        (the next part that Picker.PickObject answers)
+//   component <label> <name> x1 y1 z1 ...   (a component with its input points)
+//   pick <label>        (the next part or component that Picker.PickObject answers)
 //   pick x y z          (the next point that Picker.PickPoint answers, global)
 // Attribute file: lines "<attribute name>=<value>"; fields not given keep the unset value.
 // --close-messages closes each message box the plug-in shows and prints its text instead.
@@ -76,6 +77,7 @@ namespace TeklaHost
             ModelStore.Reset(Path.GetDirectoryName(Path.GetFullPath(modelFile)));
             Picker.Picks.Clear();
             Dictionary<string, Part> parts = new Dictionary<string, Part>();
+            Dictionary<string, Component> components = new Dictionary<string, Component>();
             foreach (string line in File.ReadAllLines(modelFile))
             {
                 string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
@@ -107,8 +109,18 @@ namespace TeklaHost
                         foreach (string label in words.Skip(2))
                             parts[words[1]].GetAssembly().Add(parts[label]);
                         break;
+                    case "component":
+                        Component component = new Component { Name = words[2] };
+                        ComponentInput input = new ComponentInput();
+                        for (int i = 3; i + 2 < words.Length; i += 3)
+                            input.AddOneInputPosition(ReadPoint(words, i));
+                        component.SetComponentInput(input);
+                        if (!component.Insert())
+                            throw new InvalidDataException("Component " + words[1] + " could not be inserted");
+                        components[words[1]] = component;
+                        break;
                     case "pick":
-                        Picker.Picks.Enqueue(words.Length == 4 ? (object)ReadPoint(words, 1) : parts[words[1]]);
+                        Picker.Picks.Enqueue(words.Length == 4 ? (object)ReadPoint(words, 1) : components.ContainsKey(words[1]) ? components[words[1]] : (object)parts[words[1]]);
                         break;
                     default:
                         throw new InvalidDataException("Unknown model line: " + line);
@@ -200,7 +212,7 @@ namespace TeklaHost
                     text += " contour=" + Points(((ContourPlate)part).Contour.ContourPoints, part);
                 if (part is PolyBeam)
                     text += " contour=" + Points(((PolyBeam)part).Contour.ContourPoints, part);
-                text += " weight=" + Number(part.ReportDouble("WEIGHT").Value);
+                text += " weight=" + Number(part.ReportDouble("WEIGHT").Value) + " partNumber=" + part.PartNumber.Prefix + "/" + part.PartNumber.StartNumber;
             }
             Tekla.Structures.Model.Assembly assembly = modelObject as Tekla.Structures.Model.Assembly;
             if (assembly != null)
