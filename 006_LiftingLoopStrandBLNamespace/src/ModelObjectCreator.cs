@@ -12,6 +12,8 @@ using System.IO;
 using Tekla.Structures;
 using Tekla.Structures.Model;
 using LiftingLoopCapacityCheck;
+using CommonFunctions = ValneMex.CommonFunctions;
+using CatalogHandler = ValneMex.CatalogHandler;
 
 namespace LiftingLoopStrand_BL_Namespace
 {
@@ -1140,11 +1142,11 @@ namespace LiftingLoopStrand_BL_Namespace
             double dUltimateStrenght = 0;
             if (sLoopGrade == "1570/1770")
             {
-                dUltimateStrenght = m_oSpecification.GetCharacteristicUltimateStrenght(LiftingLoopCapacityCheck.eSteelGrades.STEEL_GRADE_1570_1770);
+                dUltimateStrenght = m_oSpecification.GetCharacteristicUltimateStrenght(LiftingLoopCapacityCheck.eSteelGrades.STRAND_ST1570_1770);
             }
             else if (sLoopGrade == "1630/1860")
             {
-                dUltimateStrenght = m_oSpecification.GetCharacteristicUltimateStrenght(LiftingLoopCapacityCheck.eSteelGrades.STEEL_GRADE_1630_1860);
+                dUltimateStrenght = m_oSpecification.GetCharacteristicUltimateStrenght(LiftingLoopCapacityCheck.eSteelGrades.STRAND_ST1630_1860);
             }
             return dUltimateStrenght;
         }
@@ -1154,11 +1156,11 @@ namespace LiftingLoopStrand_BL_Namespace
             double dPartialFactor = 0;
             if (sLoopGrade == "1570/1770")
             {
-                dPartialFactor = m_oSpecification.GetSteelPartialFactor(LiftingLoopCapacityCheck.eSteelGrades.STEEL_GRADE_1570_1770);
+                dPartialFactor = m_oSpecification.GetSteelPartialFactor(LiftingLoopCapacityCheck.eSteelGrades.STRAND_ST1570_1770);
             }
             else if (sLoopGrade == "1630/1860")
             {
-                dPartialFactor = m_oSpecification.GetSteelPartialFactor(LiftingLoopCapacityCheck.eSteelGrades.STEEL_GRADE_1630_1860);
+                dPartialFactor = m_oSpecification.GetSteelPartialFactor(LiftingLoopCapacityCheck.eSteelGrades.STRAND_ST1630_1860);
             }
             return dPartialFactor;
         }

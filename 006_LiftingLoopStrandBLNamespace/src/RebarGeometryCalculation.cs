@@ -4,6 +4,7 @@ using System.Collections;
 using Tekla.Structures;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
+using CommonFunctions = ValneMex.CommonFunctions;
 
 namespace LiftingLoopStrand_BL_Namespace
 {
@@ -960,39 +961,39 @@ namespace LiftingLoopStrand_BL_Namespace
 		}
 
 		/// <summary>
-		/// Diameters match a strand size within ±0.10 mm; anything else maps to NOT_DEFINED.
+		/// Diameters match a strand size within ±0.10 mm; anything else maps to SIZE_UNDEFINED.
 		/// </summary>
 		private LiftingLoopCapacityCheck.eStrandSizes MapToSpecificationSize(double dDiameter)
 		{
-			LiftingLoopCapacityCheck.eStrandSizes eSize = LiftingLoopCapacityCheck.eStrandSizes.NOT_DEFINED;
+			LiftingLoopCapacityCheck.eStrandSizes eSize = LiftingLoopCapacityCheck.eStrandSizes.SIZE_UNDEFINED;
 
 			if (Math.Abs(dDiameter - 9.3) < CORRECTION_FOR_SOLID_INTERSECTION)
-				eSize = LiftingLoopCapacityCheck.eStrandSizes.DIAMETER_9_3;
+				eSize = LiftingLoopCapacityCheck.eStrandSizes.SIZE_9_3;
 			else
 			if (Math.Abs(dDiameter - 9.6) < CORRECTION_FOR_SOLID_INTERSECTION)
-				eSize = LiftingLoopCapacityCheck.eStrandSizes.DIAMETER_9_6;
+				eSize = LiftingLoopCapacityCheck.eStrandSizes.SIZE_9_6;
 			else
 			if (Math.Abs(dDiameter - 12.5) < CORRECTION_FOR_SOLID_INTERSECTION)
-				eSize = LiftingLoopCapacityCheck.eStrandSizes.DIAMETER_12_5;
+				eSize = LiftingLoopCapacityCheck.eStrandSizes.SIZE_12_5;
 			else
 			if (Math.Abs(dDiameter - 12.9) < CORRECTION_FOR_SOLID_INTERSECTION)
-				eSize = LiftingLoopCapacityCheck.eStrandSizes.DIAMETER_12_9;
+				eSize = LiftingLoopCapacityCheck.eStrandSizes.SIZE_12_9;
 
 			return eSize;
 		}
 		
 		/// <summary>
-		/// Grades must match the string exactly; otherwise NOT_DEFINED.
+		/// Grades must match the string exactly; otherwise UNDEFINED_GRADE.
 		/// </summary>
 		private LiftingLoopCapacityCheck.eSteelGrades MapToSpecificationGrade(string sGrade)
 		{
-			LiftingLoopCapacityCheck.eSteelGrades eGrade = LiftingLoopCapacityCheck.eSteelGrades.NOT_DEFINED;
+			LiftingLoopCapacityCheck.eSteelGrades eGrade = LiftingLoopCapacityCheck.eSteelGrades.UNDEFINED_GRADE;
 
 			if (sGrade == "1570/1770")
-				eGrade = LiftingLoopCapacityCheck.eSteelGrades.S1570_1770;
+				eGrade = LiftingLoopCapacityCheck.eSteelGrades.STRAND_ST1570_1770;
 			else
 			if (sGrade == "1630/1860")
-				eGrade = LiftingLoopCapacityCheck.eSteelGrades.S1630_1860;
+				eGrade = LiftingLoopCapacityCheck.eSteelGrades.STRAND_ST1630_1860;
 
 			return eGrade;
 		}

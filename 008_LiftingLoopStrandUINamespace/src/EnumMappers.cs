@@ -165,7 +165,7 @@ namespace LiftingLoopStrand_UI_Namespace
 
             if (eBendingType == UIData.eBendingTypes.BENT_BEFORE_OPENING_INSIDE_ELEMENT)
             {
-                eNewBendingType = LoopGeometryData.eBendingTypes.BENT_BEFORE_OPENING_INSIDE_ELEMENT;
+                eNewBendingType = LoopGeometryData.eBendingTypes.BENT_FROM_OPENING_INSIDE_ELEMENT;
             }
             else if (eBendingType == UIData.eBendingTypes.BENT_FROM_ELEMENT_TOP)
             {
@@ -173,15 +173,15 @@ namespace LiftingLoopStrand_UI_Namespace
             }
             else if (eBendingType == UIData.eBendingTypes.NOT_BENT)
             {
-                eNewBendingType = LoopGeometryData.eBendingTypes.NOT_BENT;
+                eNewBendingType = LoopGeometryData.eBendingTypes.STRAIGHT;
             }
             else if (eBendingType == UIData.eBendingTypes.BENT_BEFORE_OPENING_INSIDE_ELEMENT_TO_OPPOSITE_DIRECTION)
             {
-                eNewBendingType = LoopGeometryData.eBendingTypes.BENT_BEFORE_OPENING_INSIDE_ELEMENT_TO_OPPOSITE_DIRECTION;
+                eNewBendingType = LoopGeometryData.eBendingTypes.BENT_FROM_OPENING_INSIDE_ELEMENT_OPPOSITE_DIRECTION;
             }
             else if (eBendingType == UIData.eBendingTypes.BENT_FROM_ELEMENT_TOP_TO_OPPOSITE_DIRECTION)
             {
-                eNewBendingType = LoopGeometryData.eBendingTypes.BENT_FROM_ELEMENT_TOP_TO_OPPOSITE_DIRECTION;
+                eNewBendingType = LoopGeometryData.eBendingTypes.BENT_FROM_ELEMENT_TOP_OPPOSITE_DIRECTION;
             }
 
             return eNewBendingType;

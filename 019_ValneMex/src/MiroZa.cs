@@ -14,7 +14,7 @@ using Distance = Tekla.Structures.Geometry3d.Distance;
 
 namespace ValneMex
 {
-    class CommonFunctions
+    public class CommonFunctions
     {
         const double LENGHT_1_METER = 1000;
         const double POINTS_BEING_EQUAL_EPSILON = 2;
@@ -323,7 +323,7 @@ namespace ValneMex
         /// stay local to global, then global to target local. On an exception the point may be left
         /// half converted.
         /// </summary>
-        internal static void ConvertFromTo(ref Point oPointToBeConverted, Model oModel, TransformationPlane oFromWorkPlane, TransformationPlane oToWorkPlane)
+        public static void ConvertFromTo(ref Point oPointToBeConverted, Model oModel, TransformationPlane oFromWorkPlane, TransformationPlane oToWorkPlane)
         {
             try
             {
