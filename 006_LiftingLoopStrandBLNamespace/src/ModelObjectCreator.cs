@@ -55,7 +55,7 @@ namespace LiftingLoopStrand_BL_Namespace
 
         private const string ENVIRONMENTAL_VARIABLE_XS_BIN = "XSBIN";//path to tekla \bin folder
 
-        private const string CAPACITY_CHECK_PATH_UNDER_BIN_FOLDER = @"applications\RenreNix\LiftingLoopStrandCapacityCheck\";
+        private const string CAPACITY_CHECK_PATH_UNDER_BIN_FOLDER = @"applications\RT_Betoniteollisuus\LiftingLoopStrandCapacityCheck\";
 
         private const string CAPACITY_CHECK_EXTERNAL_PROGRAM_NAME = "LiftingLoopStrandCapacityCheck.exe";
 

@@ -165,18 +165,23 @@ namespace Tekla.Structures.Model
         /// <summary>
         /// The global plane.
         /// </summary>
-        public TransformationPlane() : this(new CoordinateSystem()) { }
+        public TransformationPlane() : this(new CoordinateSystem(), null) { }
 
         /// <summary>
         /// The plane whose origin and X axis are those of the system, its Y axis in the plane of
-        /// the system's two axes, and Z normal to them.
+        /// the system's two axes, and Z normal to them; the system is given in the current work
+        /// plane.
         /// </summary>
-        public TransformationPlane(CoordinateSystem coordinateSystem)
+        public TransformationPlane(CoordinateSystem coordinateSystem) : this(coordinateSystem, ModelStore.CurrentPlane) { }
+
+        private TransformationPlane(CoordinateSystem coordinateSystem, TransformationPlane current)
         {
             Vector x = coordinateSystem.AxisX.Unit();
             Vector z = x.Cross(coordinateSystem.AxisY).Unit();
             Vector y = z.Cross(x);
             toGlobal = Matrix.FromAxes(coordinateSystem.Origin, x, y, z);
+            if (current != null)
+                toGlobal = current.toGlobal.After(toGlobal);
             toLocal = toGlobal.RigidInverse();
         }
 
