@@ -229,6 +229,7 @@ namespace LiftingLoopStrand_UI_Namespace
                 else if (m_oDialogData.dBendingRadius < 50.0)
                 {
                     MessageBox.Show(TOP_BENDING_RADIUS_VALUE_TOO_SMALL_USING_DEFAULT, WARNING);
+                    m_oDialogData.dBendingRadius = 50.0;
                 }
 
                 // Automatic extrusion is the default. Even so, dLoopTopLength still gets its own

@@ -252,10 +252,16 @@ namespace Tekla.Structures.Model
 
         internal virtual void OnInserted() { }
 
+        /// <summary>
+        /// An object already in the model is inserted once more as a new object, as Tekla does;
+        /// the earlier one stays in the model as a copy.
+        /// </summary>
         public bool Insert()
         {
-            if (IsInModel || !CanInsert())
+            if (!CanInsert())
                 return false;
+            if (IsInModel)
+                ModelStore.Objects[Identifier.ID] = (ModelObject)MemberwiseClone();
             Identifier = ModelStore.NewIdentifier();
             InsertPlane = ModelStore.CurrentPlane;
             ModelStore.Objects.Add(Identifier.ID, this);
