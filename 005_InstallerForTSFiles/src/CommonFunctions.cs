@@ -660,9 +660,13 @@ namespace InstallerForTSFiles
                     {
                         System.IO.File.Delete(sTSBitmapFolder + "\\" + oBMPs[i] + ".bmp");
                     }
-                    // Image.Save with no format argument uses the image's own raw format. The
-                    // ".bmp" extension alone does not convert the image.
-                    oBitmap.Save(sTSBitmapFolder + "\\" + oBMPs[i] + ".bmp");
+                    // Saved in the image's own raw format; the ".bmp" extension alone does not
+                    // convert the image. Through a stream, because Mono's Image.Save(string) hands
+                    // the "\"-separated name to native code, which makes one file of that name.
+                    using (FileStream oBitmapStream = System.IO.File.Create(sTSBitmapFolder + "\\" + oBMPs[i] + ".bmp"))
+                    {
+                        oBitmap.Save(oBitmapStream, oBitmap.RawFormat);
+                    }
                     oBitmap.Dispose();
                 }
                 // Success is set only after every bitmap is saved. A failure partway through
