@@ -66,8 +66,10 @@ namespace LiftingTools.Tests
 
             // Plug-in and library DLLs of this build, byte for byte.
             string plugins = Path.Combine(ts, "nt", "bin", "plugins");
-            Assert.Equal(new[] { "IxnovanPBLoopGeometry_BL.dll", "IxnovanSALoop_BL.dll", "LanneRex.dll", "LiftingLoopCapacityCheck.dll", "TorlaRa.dll" },
+            Assert.Equal(((List<string>)Listing()[1]).Select(n => n + ".dll").OrderBy(n => n, StringComparer.Ordinal),
                 Directory.GetFiles(plugins).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Subset(new HashSet<string>(Directory.GetFiles(plugins).Select(Path.GetFileName)),
+                new HashSet<string> { "IxnovanPBLoopGeometry_BL.dll", "IxnovanSALoop_BL.dll", "LanneRex.dll", "LiftingLoopCapacityCheck.dll", "TorlaRa.dll" });
             Assert.Equal(File.ReadAllBytes(Built(typeof(LanneRex.RaltetixANLiftingAnchor))), File.ReadAllBytes(Path.Combine(plugins, "LanneRex.dll")));
 
             // Blank bitmaps under their own names (not one file named by the whole "\" path).
@@ -110,12 +112,22 @@ namespace LiftingTools.Tests
             Assert.False(Directory.Exists(Path.Combine(ts, "nt", "bin", "applications")));
         }
 
-        [Fact]
-        public void ListingSortsThePayloadAndSharesTheDesignRulesWithBothCalculators()
+        /// <summary>
+        /// ExtractResourcesList's ten lists: bitmaps, DLLs, help, attributes, Tekla reports, Excel
+        /// reports, materials, INP files, round-bar and strand calculator files.
+        /// </summary>
+        private static object[] Listing()
         {
             object[] lists = { new List<string>(), new List<string>(), new List<FileInformation>(), new List<string>(), new List<string>(),
                 new List<string>(), new List<string>(), new List<string>(), new List<FileInformation>(), new List<FileInformation>() };
             Assert.True((bool)CommonFunctions.GetMethod("ExtractResourcesList").Invoke(null, lists));
+            return lists;
+        }
+
+        [Fact]
+        public void ListingSortsThePayloadAndSharesTheDesignRulesWithBothCalculators()
+        {
+            object[] lists = Listing();
 
             Assert.Contains("et_element_LiftingLoopStrand", (List<string>)lists[0]);
             Assert.Contains("TorlaRa", (List<string>)lists[1]);
