@@ -126,7 +126,7 @@ namespace InstallerForTSFiles
         /// <returns>true if folder is ok, false if error occurred</returns>
         private bool SetTSInstallationFolder(string sTSInstallationFolder)
         {
-            if (sTSInstallationFolder == "" || !Directory.Exists(sTSInstallationFolder))
+            if (!Directory.Exists(sTSInstallationFolder))
             {
                 ShowMessage(nameof(ErrorMessages.TheDirectoryYouSelectedDoesNotExistPleaseSelectValidDirectory), nameof(ErrorMessages.Error));
                 return false;
