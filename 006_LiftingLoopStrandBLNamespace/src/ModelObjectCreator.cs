@@ -815,9 +815,9 @@ namespace LiftingLoopStrand_BL_Namespace
                 GetCapacityCheckProgramPath(ref sOpenedProgramPath);
 
                 ProcessStartInfo oProcessStartInfo = new ProcessStartInfo();
-                oProcessStartInfo.FileName = CAPACITY_CHECK_EXTERNAL_PROGRAM_NAME;
-                // FileName holds only the exe name. It is found through the working directory
-                // built from the advanced option XSBIN.
+                // The exe is found in the folder built from the advanced option XSBIN, which is
+                // also the working directory.
+                oProcessStartInfo.FileName = System.IO.Path.Combine(sOpenedProgramPath, CAPACITY_CHECK_EXTERNAL_PROGRAM_NAME);
                 oProcessStartInfo.WorkingDirectory = sOpenedProgramPath;
 
                 SetCapacityCheckDataIntoParameters(ref oProcessStartInfo, sGUID);
@@ -943,10 +943,10 @@ namespace LiftingLoopStrand_BL_Namespace
                 string sTeklaBinFolder = string.Empty;
 
                 // XSBIN is read as an advanced option. Doubled backslashes from the combine step
-                // are collapsed.
+                // are collapsed, and the backslashes become the system's folder separator.
                 TeklaStructuresSettings.GetAdvancedOption(ENVIRONMENTAL_VARIABLE_XS_BIN, ref sTeklaBinFolder);
                 sPluginStartupPath = System.IO.Path.Combine(sTeklaBinFolder, CAPACITY_CHECK_PATH_UNDER_BIN_FOLDER);
-                sPluginStartupPath = sPluginStartupPath.Replace(@"\\", @"\");
+                sPluginStartupPath = sPluginStartupPath.Replace(@"\\", @"\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             }
             catch
             {

@@ -152,34 +152,25 @@ namespace LiftingTools.Tests
 
         /// <summary>
         /// A stand-in program under the calculator's name in the folder the plug-in builds from
-        /// XSBIN writes the arguments it gets, so no window opens. Mono looks for the program in
-        /// the current directory (here the tests' own folder holds the real calculator) and on
-        /// PATH, not in the working directory as .NET does, and makes the working directory's
-        /// backslashes slashes except the last.
+        /// XSBIN writes the arguments it gets, so no window opens.
         /// </summary>
         [Fact]
         public void OpenCalculatorStartsItWithThePluginsNineteenValues()
         {
             string bin = Path.Combine(Path.GetTempPath(), "xsbin-" + Guid.NewGuid().ToString("N"));
             string parent = Path.Combine(Path.Combine(bin, "applications"), "RT_Betoniteollisuus");
-            // Made by the shell: under MONO_IOMAP a backslash in a name given to File is a slash.
-            string folder = parent + "/LiftingLoopStrandCapacityCheck\\";
-            string script = Path.GetTempFileName();
+            string folder = Path.Combine(parent, "LiftingLoopStrandCapacityCheck");
+            Directory.CreateDirectory(folder);
+            string script = Path.Combine(folder, "LiftingLoopStrandCapacityCheck.exe");
             File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > ../arguments.txt\n");
-            Process.Start("sh", "-c 'mkdir -p \"$0\" && cp \"$1\" \"$0/LiftingLoopStrandCapacityCheck.exe\" && chmod +x \"$0/LiftingLoopStrandCapacityCheck.exe\"' '" + folder + "' " + script).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            string current = Directory.GetCurrentDirectory();
+            Process.Start("chmod", "+x " + script).WaitForExit();
             Environment.SetEnvironmentVariable("XSBIN", bin);
-            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
             try
             {
-                Directory.SetCurrentDirectory(bin);
                 RunPlugin("wall-panel.txt", File.ReadAllLines(Example("open-calculator.txt")));
             }
             finally
             {
-                Directory.SetCurrentDirectory(current);
-                Environment.SetEnvironmentVariable("PATH", path);
                 Environment.SetEnvironmentVariable("XSBIN", null);
             }
 
