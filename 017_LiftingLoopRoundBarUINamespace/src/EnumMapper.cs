@@ -1,3 +1,5 @@
+using ValneMex;
+
 namespace LiftingLoopRoundBar_UI_Namespace
 {
     /// <summary>
@@ -91,11 +93,11 @@ namespace LiftingLoopRoundBar_UI_Namespace
 
             if (eBendingType == UIData.eBendingTypes.ANCHOR_BENDED_OPENING_INSIDE_ELEMENT)
             {
-                eResult = LoopGeometryData.eBendingTypes.BEND_INSIDE_OPENING;
+                eResult = LoopGeometryData.eBendingTypes.BENT_FROM_OPENING_INSIDE_ELEMENT;
             }
             else if (eBendingType == UIData.eBendingTypes.ANCHOR_BENDED_FROM_ELEMENT_TOP)
             {
-                eResult = LoopGeometryData.eBendingTypes.BEND_FROM_ELEMENT_TOP;
+                eResult = LoopGeometryData.eBendingTypes.BENT_FROM_ELEMENT_TOP;
             }
             else if (eBendingType == UIData.eBendingTypes.ANCHOR_STRAIGHT)
             {
@@ -210,15 +212,15 @@ namespace LiftingLoopRoundBar_UI_Namespace
 
             if (eLengthDefinitionType == UIData.eLoopLengthOptions.ANCHORING_LENGTH_GIVEN_BY_USER)
             {
-                eLengthType = LoopGeometryData.eLengthDefinitionTypes.AnchoringLengthGivenByUser;
+                eLengthType = LoopGeometryData.eLengthDefinitionTypes.ANCHORING_LENGTH_GIVEN_BY_USER;
             }
             else if (eLengthDefinitionType == UIData.eLoopLengthOptions.ANCHORING_LENGTH_BY_LIFTING_STRENGTH)
             {
-                eLengthType = LoopGeometryData.eLengthDefinitionTypes.AnchoringLengthByConcreteLiftingStrength;
+                eLengthType = LoopGeometryData.eLengthDefinitionTypes.ANCHORING_LENGTH_BY_LIFTING_STRENGTH;
             }
             else if (eLengthDefinitionType == UIData.eLoopLengthOptions.FIXED_BAR_LENGTH)
             {
-                eLengthType = LoopGeometryData.eLengthDefinitionTypes.BarLength;
+                eLengthType = LoopGeometryData.eLengthDefinitionTypes.FIXED_BAR_LENGTH;
             }
 
             return eLengthType;

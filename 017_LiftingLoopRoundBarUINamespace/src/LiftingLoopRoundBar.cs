@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Tekla.Structures.Model;
 using Tekla.Structures;
 
-using LiftingLoopRoundBar_BL_Namespace;
+using ValneMex;
 
 namespace LiftingLoopRoundBar_UI_Namespace
 {
@@ -22,6 +22,10 @@ namespace LiftingLoopRoundBar_UI_Namespace
         /// Class number written to every created loop part. It is not exposed in the dialog.
         /// </summary>
         private const int DEFAULT_LOOP_PART_CLASS = 100;
+        /// <summary>
+        /// Hook angle of every loop bar end; it is not exposed in the dialog.
+        /// </summary>
+        private const double DEFAULT_LOOP_HOOK_ANGLE_IN_DEGREES = 150.0;
 
         private UIData m_oDialogData;
         private Inputs m_oInputs;
@@ -97,6 +101,7 @@ namespace LiftingLoopRoundBar_UI_Namespace
             
             oModelObjectDreatorData.oObjects.oLoop.oGeometry.dLength = m_oDialogData.dAnchorLength;
             oModelObjectDreatorData.oObjects.oLoop.oGeometry.dHookBendingRadiusFactor = EnumMapper.GetHookBendingRadiusFactor(m_oDialogData.eBendingRadius);
+            oModelObjectDreatorData.oObjects.oLoop.oGeometry.dHookAngleInDegrees = DEFAULT_LOOP_HOOK_ANGLE_IN_DEGREES;
             oModelObjectDreatorData.oObjects.oRecess.bToBeCreated = EnumMapper.IsRecessCreated(m_oDialogData.eRecessCreation);
 
             oModelObjectDreatorData.oObjects.oLoop.oGeometry.eLeftBending = EnumMapper.MapEnumToBendingType(m_oDialogData.eLeftLoopBendingType);

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
-using LiftingLoopRoundBar_BL_Namespace;
+using ValneMex;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Plugins;
 

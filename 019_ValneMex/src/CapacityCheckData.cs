@@ -17,6 +17,7 @@ namespace ValneMex
         private double m_dConcreteCoverTolerance;
         private bool m_bConcreteCoverThicknessAutomatic;
         private bool m_bOpenCapacityCheckCalculator;
+        private LiftingLoopCapacityCheck.MaterialData m_oMaterial;
 
         #endregion
 
@@ -31,6 +32,7 @@ namespace ValneMex
             m_dConcreteCoverTolerance = UNINITIALIZED_VALUE;
             m_bConcreteCoverThicknessAutomatic = false;
             m_bOpenCapacityCheckCalculator = false;
+            m_oMaterial = new LiftingLoopCapacityCheck.MaterialData();
         }
 
         #endregion
@@ -101,6 +103,16 @@ namespace ValneMex
         {
             get { return m_dConcreteCoverTolerance; }
             set { m_dConcreteCoverTolerance = value; }
+        }
+
+        /// <summary>
+        /// Only the concrete lifting strength is set here (by the round-bar plug-in); it is not
+        /// part of the readiness check.
+        /// </summary>
+        public LiftingLoopCapacityCheck.MaterialData oMaterial
+        {
+            get { return m_oMaterial; }
+            set { m_oMaterial = value; }
         }
         #endregion
     }

@@ -16,7 +16,8 @@ namespace ValneMex
     {
         
         /// <summary>
-        /// UNKNOWN has no branch in any lookup and always yields the fallback values.
+        /// UNKNOWN and AUTOMATIC have no branch in any lookup and always yield the fallback values;
+        /// AUTOMATIC leaves the size for the model object creator to choose by the element weight.
         /// </summary>
         public enum EnumSALoops
         {
@@ -30,7 +31,8 @@ namespace ValneMex
             SA25,
             SA32L,
             SA32,
-            UNKNOWN
+            UNKNOWN,
+            AUTOMATIC
         };
 
         /// <summary>

@@ -33,7 +33,9 @@ namespace ValneMex
         public enum eLengthDefinitionTypes
         {
             NOT_DEFINED,
-            FIXED_BAR_LENGTH
+            FIXED_BAR_LENGTH,
+            ANCHORING_LENGTH_GIVEN_BY_USER,
+            ANCHORING_LENGTH_BY_LIFTING_STRENGTH
         };
 
         private double m_dHookBendingRadiusFactor;

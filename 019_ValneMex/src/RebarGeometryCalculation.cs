@@ -1087,9 +1087,21 @@ namespace ValneMex
             
             try
             {
-                // Only the fixed bar length type changes the lengths. For any other type both
-                // lengths stay 0 as initialised by the callers.
-                if (m_oData.oObjects.oLoop.oGeometry.eLengthDefinitionType == LoopGeometryData.eLengthDefinitionTypes.FIXED_BAR_LENGTH)
+                // A user-given anchoring length is used on both sides, and a length by lifting
+                // strength comes from the specification's table for the bar diameter. A fixed bar
+                // length is shared out below. For any other type both lengths stay 0 as initialised
+                // by the callers.
+                if (m_oData.oObjects.oLoop.oGeometry.eLengthDefinitionType == LoopGeometryData.eLengthDefinitionTypes.ANCHORING_LENGTH_GIVEN_BY_USER)
+                {
+                    dLeftAnchoringLength = m_oData.oObjects.oLoop.oGeometry.dLength;
+                    dRightAnchoringLength = m_oData.oObjects.oLoop.oGeometry.dLength;
+                }
+                else if (m_oData.oObjects.oLoop.oGeometry.eLengthDefinitionType == LoopGeometryData.eLengthDefinitionTypes.ANCHORING_LENGTH_BY_LIFTING_STRENGTH)
+                {
+                    dLeftAnchoringLength = m_oSpecification.GetRoundBarAnchoringLengthTableValue((int)Math.Round(m_dBarDiameter), (int)Math.Round(m_oData.oCapacityCheckValues.oMaterial.oConcrete.dLiftingStrength));
+                    dRightAnchoringLength = dLeftAnchoringLength;
+                }
+                else if (m_oData.oObjects.oLoop.oGeometry.eLengthDefinitionType == LoopGeometryData.eLengthDefinitionTypes.FIXED_BAR_LENGTH)
                 {
                     dLeftAnchoringLength = 0.5 * m_oData.oObjects.oLoop.oGeometry.dLength;
                     dRightAnchoringLength= 0.5 * m_oData.oObjects.oLoop.oGeometry.dLength;

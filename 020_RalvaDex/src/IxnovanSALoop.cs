@@ -89,10 +89,10 @@ namespace RalvaDex
 
             oModelObjectDreatorData.oObjects.oLoop.oGeometry.eLeftBending = EnumMapper.MapEnumToBendingType(m_oDialogData.eLeftLoopBendingType);
             oModelObjectDreatorData.oObjects.oLoop.oGeometry.eRightBending = EnumMapper.MapEnumToBendingType(m_oDialogData.eRightLoopBendingType);
-            oModelObjectDreatorData.oObjects.oLoop.oGeometry.eLengthDefinitionType = LoopGeometryData.eLengthDefinitionTypes.AUTOMATIC;
+            oModelObjectDreatorData.oObjects.oLoop.oGeometry.eLengthDefinitionType = LoopGeometryData.eLengthDefinitionTypes.FIXED_BAR_LENGTH;
             // The bar length and the part name further down both come from the brochure lookup
             // keyed by the same loop size, so a size change updates both together. Length
-            // definition is fixed to automatic whatever the dialog holds.
+            // definition is fixed to the brochure's bar length whatever the dialog holds.
             oModelObjectDreatorData.oObjects.oLoop.oGeometry.dLength = IxnovanSABrochure.GetSALoopBarLength(EnumMapper.MapEnumToSALoopType(m_oDialogData.eLoopSize));
 
             oModelObjectDreatorData.oObjects.oRecess.dHeight = m_oDialogData.dGroutHeight;
@@ -315,25 +315,25 @@ namespace RalvaDex
             ValneMex.IxnovanSABrochure.EnumSALoops kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.AUTOMATIC;
 
             if (eSize == UIData.eLoopSizes.INDEX_SIZE_12)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S12;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA12;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_16L)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S16L;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA16L;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_16)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S16;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA16;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_20L)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S20L;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA20L;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_20)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S20;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA20;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_25LX)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S25LX;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA25LX;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_25L)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S25L;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA25L;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_25)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S25;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA25;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_32L)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S32L;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA32L;
             else if (eSize == UIData.eLoopSizes.INDEX_SIZE_32)
-                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.S32;
+                kSALoopSize = ValneMex.IxnovanSABrochure.EnumSALoops.SA32;
             return kSALoopSize;
         }
 
@@ -349,19 +349,20 @@ namespace RalvaDex
         }
 
         /// <summary>
-        /// An unlisted bending type, DEFAULT_VALUE included, gives INCLINED rather than STRAIGHT.
+        /// An unlisted bending type, DEFAULT_VALUE included, gives NOT_DEFINED rather than
+        /// STRAIGHT, which the data's readiness check rejects.
         /// </summary>
         public static LoopGeometryData.eBendingTypes MapEnumToBendingType(UIData.eBendingTypes eBendingType)
         {
-            LoopGeometryData.eBendingTypes eGeometryObjectBendingType = LoopGeometryData.eBendingTypes.INCLINED;
+            LoopGeometryData.eBendingTypes eGeometryObjectBendingType = LoopGeometryData.eBendingTypes.NOT_DEFINED;
 
             if (eBendingType == UIData.eBendingTypes.ANCHOR_BENDED_OPENING_INSIDE_ELEMENT)
             {
-                eGeometryObjectBendingType = LoopGeometryData.eBendingTypes.OVER_OPENING;
+                eGeometryObjectBendingType = LoopGeometryData.eBendingTypes.BENT_FROM_OPENING_INSIDE_ELEMENT;
             }
             else if (eBendingType == UIData.eBendingTypes.ANCHOR_BENDED_FROM_ELEMENT_TOP)
             {
-                eGeometryObjectBendingType = LoopGeometryData.eBendingTypes.OUTSIDE_ELEMENT;
+                eGeometryObjectBendingType = LoopGeometryData.eBendingTypes.BENT_FROM_ELEMENT_TOP;
             }
             else if (eBendingType == UIData.eBendingTypes.ANCHOR_STRAIGHT)
             {
