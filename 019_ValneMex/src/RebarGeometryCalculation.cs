@@ -1025,9 +1025,9 @@ namespace ValneMex
                 // Otherwise bending on this side is not possible.
                 if (dLeftAnchoringLength - dLarksValue < HORIZONTAL_REBAR_SEGMENT_EPSILON)
                     bIsLeftBendingPossible = false;
-                if (m_oData.oObjects.oLoop.oGeometry.eLeftBending != LoopGeometryData.eBendingTypes.STRAIGHT && bIsLeftBendingPossible)
+                if (m_oData.oObjects.oLoop.oGeometry.eLeftBending != LoopGeometryData.eBendingTypes.STRAIGHT && !bIsLeftBendingPossible)
                 {
-                    // When bending stays possible, the bottom plane depth is rebuilt from the
+                    // When bending is not possible, the bottom plane depth is rebuilt from the
                     // anchoring length along the leg, projected to the vertical by the cosine of
                     // the leg angle.
                     dLeftVerticalDistance = (dLeftAnchoringLength + dGroutLeftSlopedHeight + dRebarCenterLineWeldingCoverInLoop + 0.5 * m_dBarDiameter) * Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians + m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians);
@@ -1069,7 +1069,7 @@ namespace ValneMex
                 double dLarksValue = dSRF - dRightRadialDistance + dRightOppositeSideDim;
                 if (dRightAnchoringLength - dLarksValue < HORIZONTAL_REBAR_SEGMENT_EPSILON)
                     bIsRightBendingPossible = false;
-                if (m_oData.oObjects.oLoop.oGeometry.eRightBending != LoopGeometryData.eBendingTypes.STRAIGHT && bIsRightBendingPossible)
+                if (m_oData.oObjects.oLoop.oGeometry.eRightBending != LoopGeometryData.eBendingTypes.STRAIGHT && !bIsRightBendingPossible)
                 {
                     dRightVerticalDistance = (dRightAnchoringLength + dGroutRightSlopedHeight + dRebarCenterLineWeldingCoverInLoop + 0.5 * m_dBarDiameter) * Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians - m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians);
                 }

@@ -165,18 +165,23 @@ namespace Tekla.Structures.Model
         /// <summary>
         /// The global plane.
         /// </summary>
-        public TransformationPlane() : this(new CoordinateSystem()) { }
+        public TransformationPlane()
+        {
+            toGlobal = new Matrix();
+            toLocal = new Matrix();
+        }
 
         /// <summary>
         /// The plane whose origin and X axis are those of the system, its Y axis in the plane of
-        /// the system's two axes, and Z normal to them.
+        /// the system's two axes, and Z normal to them; the system is given in the current work
+        /// plane.
         /// </summary>
         public TransformationPlane(CoordinateSystem coordinateSystem)
         {
             Vector x = coordinateSystem.AxisX.Unit();
             Vector z = x.Cross(coordinateSystem.AxisY).Unit();
             Vector y = z.Cross(x);
-            toGlobal = Matrix.FromAxes(coordinateSystem.Origin, x, y, z);
+            toGlobal = ModelStore.CurrentPlane.TransformationMatrixToGlobal.After(Matrix.FromAxes(coordinateSystem.Origin, x, y, z));
             toLocal = toGlobal.RigidInverse();
         }
 
