@@ -364,9 +364,9 @@ namespace ValneMex
                 GetCapacityCheckProgramPath(ref sOpenedProgramPath);
 
                 ProcessStartInfo oProcessStartInfo = new ProcessStartInfo();
-                oProcessStartInfo.FileName = CAPACITY_CHECK_EXTERNAL_PROGRAM_NAME;
-                // FileName holds only the exe name. It is found through the working directory
-                // built from the advanced option XSBIN.
+                // The exe is named with its full path under the advanced option XSBIN, and runs in
+                // that folder, beside its workbook template.
+                oProcessStartInfo.FileName = sOpenedProgramPath + CAPACITY_CHECK_EXTERNAL_PROGRAM_NAME;
                 oProcessStartInfo.WorkingDirectory = sOpenedProgramPath;
 
                 SetCapacityCheckDataIntoParameters(ref oProcessStartInfo, sGUID);
@@ -462,6 +462,9 @@ namespace ValneMex
                 TeklaStructuresSettings.GetAdvancedOption(ENVIRONMENTAL_VARIABLE_XS_BIN, ref sTeklaBinFolder);
                 sPluginStartupPath = System.IO.Path.Combine(sTeklaBinFolder, CAPACITY_CHECK_PATH_UNDER_BIN_FOLDER);
                 sPluginStartupPath = sPluginStartupPath.Replace(@"\\", @"\");
+                // The folder names under XSBIN are written with backslashes; the path to start the
+                // exe from takes the separator of the system it runs on.
+                sPluginStartupPath = sPluginStartupPath.Replace('\\', System.IO.Path.DirectorySeparatorChar);
             }
             catch
             {
