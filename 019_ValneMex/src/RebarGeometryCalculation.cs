@@ -1025,9 +1025,9 @@ namespace ValneMex
                 // Otherwise bending on this side is not possible.
                 if (dLeftAnchoringLength - dLarksValue < HORIZONTAL_REBAR_SEGMENT_EPSILON)
                     bIsLeftBendingPossible = false;
-                if (m_oData.oObjects.oLoop.oGeometry.eLeftBending != LoopGeometryData.eBendingTypes.STRAIGHT && bIsLeftBendingPossible)
+                if (m_oData.oObjects.oLoop.oGeometry.eLeftBending != LoopGeometryData.eBendingTypes.STRAIGHT && !bIsLeftBendingPossible)
                 {
-                    // When bending stays possible, the bottom plane depth is rebuilt from the
+                    // When bending is not possible, the bottom plane depth is rebuilt from the
                     // anchoring length along the leg, projected to the vertical by the cosine of
                     // the leg angle.
                     dLeftVerticalDistance = (dLeftAnchoringLength + dGroutLeftSlopedHeight + dRebarCenterLineWeldingCoverInLoop + 0.5 * m_dBarDiameter) * Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians + m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians);
@@ -1069,7 +1069,7 @@ namespace ValneMex
                 double dLarksValue = dSRF - dRightRadialDistance + dRightOppositeSideDim;
                 if (dRightAnchoringLength - dLarksValue < HORIZONTAL_REBAR_SEGMENT_EPSILON)
                     bIsRightBendingPossible = false;
-                if (m_oData.oObjects.oLoop.oGeometry.eRightBending != LoopGeometryData.eBendingTypes.STRAIGHT && bIsRightBendingPossible)
+                if (m_oData.oObjects.oLoop.oGeometry.eRightBending != LoopGeometryData.eBendingTypes.STRAIGHT && !bIsRightBendingPossible)
                 {
                     dRightVerticalDistance = (dRightAnchoringLength + dGroutRightSlopedHeight + dRebarCenterLineWeldingCoverInLoop + 0.5 * m_dBarDiameter) * Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians - m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians);
                 }
@@ -1087,9 +1087,21 @@ namespace ValneMex
             
             try
             {
-                // Only the fixed bar length type changes the lengths. For any other type both
-                // lengths stay 0 as initialised by the callers.
-                if (m_oData.oObjects.oLoop.oGeometry.eLengthDefinitionType == LoopGeometryData.eLengthDefinitionTypes.FIXED_BAR_LENGTH)
+                // A user-given anchoring length is used on both sides, and a length by lifting
+                // strength comes from the specification's table for the bar diameter. A fixed bar
+                // length is shared out below. For any other type both lengths stay 0 as initialised
+                // by the callers.
+                if (m_oData.oObjects.oLoop.oGeometry.eLengthDefinitionType == LoopGeometryData.eLengthDefinitionTypes.ANCHORING_LENGTH_GIVEN_BY_USER)
+                {
+                    dLeftAnchoringLength = m_oData.oObjects.oLoop.oGeometry.dLength;
+                    dRightAnchoringLength = m_oData.oObjects.oLoop.oGeometry.dLength;
+                }
+                else if (m_oData.oObjects.oLoop.oGeometry.eLengthDefinitionType == LoopGeometryData.eLengthDefinitionTypes.ANCHORING_LENGTH_BY_LIFTING_STRENGTH)
+                {
+                    dLeftAnchoringLength = m_oSpecification.GetRoundBarAnchoringLengthTableValue((int)Math.Round(m_dBarDiameter), (int)Math.Round(m_oData.oCapacityCheckValues.oMaterial.oConcrete.dLiftingStrength));
+                    dRightAnchoringLength = dLeftAnchoringLength;
+                }
+                else if (m_oData.oObjects.oLoop.oGeometry.eLengthDefinitionType == LoopGeometryData.eLengthDefinitionTypes.FIXED_BAR_LENGTH)
                 {
                     dLeftAnchoringLength = 0.5 * m_oData.oObjects.oLoop.oGeometry.dLength;
                     dRightAnchoringLength= 0.5 * m_oData.oObjects.oLoop.oGeometry.dLength;
