@@ -1,6 +1,6 @@
 // Stand-in for the Tekla Structures Open API, namespaces Tekla.Structures.Dialog and
 // Tekla.Structures.Datatype: localization read from a plain translation file, dialog settings,
-// distance lists and their converter, and the settings values. Only the members that the suite
+// the plug-in dialog base, distance lists and their converter, and the settings values. Only the members that the suite
 // calls are public.
 using System;
 using System.Collections.Generic;
@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 
 namespace Tekla.Structures.Dialog
 {
@@ -48,6 +49,53 @@ namespace Tekla.Structures.Dialog
         {
             Settings = settings;
             return 0;
+        }
+    }
+
+    /// <summary>
+    /// A plug-in's dialog: each control bound to an attribute name shows the value that the host
+    /// gives for it (a list its index, other controls their text; an empty value is unset) and
+    /// Apply hands the values of all bound controls back to the host.
+    /// </summary>
+    public class PluginFormBase : Form
+    {
+        private readonly Dictionary<Control, string> attributeNames = new Dictionary<Control, string>();
+
+        /// <summary>
+        /// The attribute values by name, and what the host does with them on Apply.
+        /// </summary>
+        internal Dictionary<string, string> Values = new Dictionary<string, string>();
+        internal Action Applied;
+
+        protected void SetAttributeName(Control control, string attributeName)
+        {
+            attributeNames[control] = attributeName;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            foreach (KeyValuePair<Control, string> binding in attributeNames)
+            {
+                string value;
+                if (!Values.TryGetValue(binding.Value, out value) || value == string.Empty)
+                    continue;
+                if (binding.Key is ComboBox)
+                    ((ComboBox)binding.Key).SelectedIndex = int.Parse(value, CultureInfo.InvariantCulture);
+                else
+                    binding.Key.Text = value;
+            }
+            base.OnLoad(e);
+        }
+
+        protected void Apply()
+        {
+            foreach (KeyValuePair<Control, string> binding in attributeNames)
+            {
+                ComboBox list = binding.Key as ComboBox;
+                Values[binding.Value] = list == null ? binding.Key.Text : list.SelectedIndex < 0 ? string.Empty : list.SelectedIndex.ToString(CultureInfo.InvariantCulture);
+            }
+            if (Applied != null)
+                Applied();
         }
     }
 }

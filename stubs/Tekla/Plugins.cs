@@ -22,7 +22,15 @@ namespace Tekla.Structures.Plugins
     [AttributeUsage(AttributeTargets.Class)]
     public class PluginUserInterfaceAttribute : Attribute
     {
-        public PluginUserInterfaceAttribute(string description) { }
+        /// <summary>
+        /// The full name of the plug-in's dialog class, a PluginFormBase.
+        /// </summary>
+        internal readonly string Description;
+
+        public PluginUserInterfaceAttribute(string description)
+        {
+            Description = description;
+        }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

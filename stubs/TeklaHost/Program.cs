@@ -3,6 +3,7 @@
 // Run as Tekla does, and prints every object that the plug-in inserted, modified or deleted.
 //
 //   TeklaHost.exe [--close-messages] <plug-in assembly> <model file> [<attribute file>]
+//   TeklaHost.exe --dialog <plug-in assembly> <attribute file>
 //
 // Model file, one item a line, words split by blanks, '#' starts a comment line:
 //   beam  <label> <name> <profile> <material> <class> x1 y1 z1 x2 y2 z2
@@ -12,6 +13,8 @@
 //   pick x y z          (the next point that Picker.PickPoint answers, global)
 // Attribute file: lines "<attribute name>=<value>"; fields not given keep the unset value.
 // --close-messages closes each message box the plug-in shows and prints its text instead.
+// --dialog opens the plug-in's dialog with the values of the attribute file; OK and Apply save
+// the dialog's values to it, for the next run.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,6 +23,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Tekla.Structures.Geometry3d;
+using Tekla.Structures.Dialog;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Plugins;
@@ -38,11 +42,14 @@ namespace TeklaHost
 
         public static int Run(string[] args, TextWriter output)
         {
+            if (args.Length == 3 && args[0] == "--dialog")
+                return ShowDialog(Path.GetFullPath(args[1]), args[2]);
             bool closeMessages = args.Length > 0 && args[0] == "--close-messages";
             string[] files = args.Skip(closeMessages ? 1 : 0).ToArray();
             if (files.Length < 2)
             {
                 output.WriteLine("usage: TeklaHost.exe [--close-messages] <plug-in assembly> <model file> [<attribute file>]");
+                output.WriteLine("       TeklaHost.exe --dialog <plug-in assembly> <attribute file>");
                 return 2;
             }
             Timer messageCloser = closeMessages ? CloseMessageBoxes(output) : null;
@@ -116,21 +123,47 @@ namespace TeklaHost
             }
         }
 
+        private static Type FindPlugin(System.Reflection.Assembly assembly)
+        {
+            return assembly.GetTypes().First(t => t.GetCustomAttributes(typeof(PluginAttribute), false).Length > 0);
+        }
+
+        private static Dictionary<string, string> ReadAttributes(string attributeFile)
+        {
+            Dictionary<string, string> attributes = new Dictionary<string, string>();
+            if (attributeFile != null && File.Exists(attributeFile))
+                foreach (string line in File.ReadAllLines(attributeFile).Where(l => l.Contains("=")))
+                    attributes[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
+            return attributes;
+        }
+
+        /// <summary>
+        /// Opens the dialog that the plug-in's [PluginUserInterface] names with the values of the
+        /// attribute file; OK and Apply write the values back to the file.
+        /// </summary>
+        private static int ShowDialog(string assemblyFile, string attributeFile)
+        {
+            System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom(assemblyFile);
+            string formName = ((PluginUserInterfaceAttribute)FindPlugin(assembly).GetCustomAttributes(typeof(PluginUserInterfaceAttribute), false)[0]).Description;
+            PluginFormBase form = (PluginFormBase)Activator.CreateInstance(assembly.GetType(formName, true));
+            form.Values = ReadAttributes(attributeFile);
+            form.Applied = () => File.WriteAllLines(attributeFile, form.Values.Select(value => value.Key + "=" + value.Value));
+            Application.Run(form);
+            return 0;
+        }
+
         /// <summary>
         /// Finds the [Plugin] class, fills its data class by the [StructuresField] names and
-        /// creates the plug-in with it.
+        /// creates the plug-in with it; an empty value leaves the field unset.
         /// </summary>
         private static PluginBase CreatePlugin(string assemblyFile, string attributeFile, TextWriter output)
         {
-            Type pluginType = System.Reflection.Assembly.LoadFrom(assemblyFile).GetTypes().First(t => t.GetCustomAttributes(typeof(PluginAttribute), false).Length > 0);
+            Type pluginType = FindPlugin(System.Reflection.Assembly.LoadFrom(assemblyFile));
             ConstructorInfo constructor = pluginType.GetConstructors().First(c => c.GetParameters().Length == 1);
             Type dataType = constructor.GetParameters()[0].ParameterType;
             object data = Activator.CreateInstance(dataType);
 
-            Dictionary<string, string> attributes = new Dictionary<string, string>();
-            if (attributeFile != null)
-                foreach (string line in File.ReadAllLines(attributeFile).Where(l => l.Contains("=")))
-                    attributes[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
+            Dictionary<string, string> attributes = ReadAttributes(attributeFile);
 
             foreach (FieldInfo field in dataType.GetFields())
             {
@@ -138,7 +171,7 @@ namespace TeklaHost
                 if (structuresField == null)
                     continue;
                 string value;
-                bool given = attributes.TryGetValue(structuresField.AttributeName, out value);
+                bool given = attributes.TryGetValue(structuresField.AttributeName, out value) && value != string.Empty;
                 if (field.FieldType == typeof(int))
                     field.SetValue(data, given ? int.Parse(value, Invariant) : PluginBase.UnsetInt);
                 else if (field.FieldType == typeof(double))
