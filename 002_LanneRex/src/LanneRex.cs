@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Tekla.Structures.Dialog;
 
@@ -24,42 +26,40 @@ namespace LanneRex
         }
 
         #region Layout
-        private const int RowsPerColumn = 12;
-        private readonly FlowLayoutPanel fields = new FlowLayoutPanel { AutoSize = true };
+        private const int RowsPerColumn = 20, RowHeight = 26, ColumnWidth = 290;
+        private int fieldCount;
+        private Point next;
 
         private void AddField(string attributeName, Control control)
         {
-            if (fields.Controls.Count == 0 || fields.Controls[fields.Controls.Count - 1].Controls.Count == 2 * RowsPerColumn)
-                fields.Controls.Add(new TableLayoutPanel { ColumnCount = 2, AutoSize = true });
-            Control column = fields.Controls[fields.Controls.Count - 1];
-            column.Controls.Add(new Label { Text = attributeName, AutoSize = true, Anchor = AnchorStyles.Left });
-            column.Controls.Add(control);
+            Point place = new Point(fieldCount / RowsPerColumn * ColumnWidth + 8, fieldCount % RowsPerColumn * RowHeight + 8);
+            Controls.Add(new Label { Text = attributeName, AutoSize = true, Location = new Point(place.X, place.Y + 3) });
+            control.SetBounds(place.X + 135, place.Y, 140, control.Height);
+            Controls.Add(control);
             SetAttributeName(control, attributeName);
+            fieldCount++;
+            next = new Point(8, Math.Max(next.Y, place.Y + RowHeight + 8));
         }
 
         private void AddTextBox(string attributeName)
         {
-            AddField(attributeName, new TextBox { Width = 140 });
+            AddField(attributeName, new TextBox());
         }
 
         private void AddList(string attributeName, params string[] items)
         {
-            ComboBox list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
+            ComboBox list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             list.Items.AddRange(items);
             AddField(attributeName, list);
         }
 
         private void AddButtons()
         {
-            Button ok = new Button { Text = "OK" }, apply = new Button { Text = "Apply" }, cancel = new Button { Text = "Cancel" };
+            Button ok = new Button { Text = "OK", Location = next }, apply = new Button { Text = "Apply", Location = new Point(next.X + 85, next.Y) }, cancel = new Button { Text = "Cancel", Location = new Point(next.X + 170, next.Y) };
             ok.Click += delegate { Apply(); Close(); };
             apply.Click += delegate { Apply(); };
             cancel.Click += delegate { Close(); };
-            FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
-            buttons.Controls.AddRange(new Control[] { ok, apply, cancel });
-            FlowLayoutPanel dialog = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true };
-            dialog.Controls.AddRange(new Control[] { fields, buttons });
-            Controls.Add(dialog);
+            Controls.AddRange(new Control[] { ok, apply, cancel });
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             AcceptButton = ok;
