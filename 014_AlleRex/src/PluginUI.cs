@@ -23,7 +23,7 @@ namespace AlleRex
             AddTextBox("PercentOfElemWeight");
             AddList("LoopDimensionsType", "Automatic", "Custom");
             AddList("LoopType", "SC", "SCR");
-            AddList("LoopSize", "12", "16 (SCR 16L)", "20 (SCR 20L)", "25 (SCR 25LX)", "32", "40", "50", "63", "63L", "80");
+            AddList("LoopSize", "12", "16L", "16 (SCR 20L)", "20L (SCR 25LX)", "20", "25LX", "25L", "25", "32L", "32");
             AddList("LiftingAngle", "0", "30");
             AddTextBox("ProductDescription");
             AddTextBox("ProductCode");

@@ -15,11 +15,11 @@ namespace LordeRa
         public PluginUI()
         {
             Text = "IxnovanPBLoop";
-            AddList("LoopSize", "Automatic", "PBR1022 / PBL2203", "PBR1225 / PBL2502", "PBR1422 / PBL2802", "PBR1620 / PBL3302", "PBR2028 / PBL4202", "FalseHanger");
-            AddList("LoopType", "PBR", "PBL");
-            AddList("ConcreteStrength", "25", "35");
+            AddList("LoopSize", "Automatic", "10", "12", "14", "16", "20", "25");
+            AddList("LoopType", "PBR", "PBKAndPB");
+            AddList("ConcreteStrength", "15", "20");
             AddTextBox("PercentOfElemWeight");
-            AddList("LiftingAngle", "60", "90");
+            AddList("LiftingAngle", "30", "0");
             AddTextBox("LoopLength");
             AddTextBox("ProductDescription");
             AddTextBox("ProductCode");

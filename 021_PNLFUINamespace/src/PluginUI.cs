@@ -18,10 +18,10 @@ namespace PNLF_UI_Namespace
             AddTextBox("RebarOffsetFromTop");
             AddTextBox("PercentOfElemWeight");
             AddTextBox("DimBeforeBend");
-            AddList("LoopDimensionsType", "TO_CENTER", "TO_BEND");
-            AddList("LoopType", "ROUND_LOOP", "ROUND_MATERIAL", "VIERENDEEL", "OPEN_ARCH", "SPRING_RING", "SQUARE_MATERIAL");
-            AddList("SpreadAngle", "(default)", "0", "30", "45", "60");
-            AddList("CreateBending", "NO", "YES");
+            AddList("LoopDimensionsType", "Automatic", "Custom");
+            AddList("LoopType", "PNLF1", "PNLF2", "PNLF3", "PNLF4", "PNLF5", "PNLF6");
+            AddList("SpreadAngle", "0", "45", "60", "90", "120");
+            AddList("CreateBending", "No", "Yes");
             AddTextBox("ProductDescription");
             AddTextBox("ProductCode");
             AddTextBox("Finish");
