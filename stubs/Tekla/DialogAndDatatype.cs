@@ -1,7 +1,7 @@
 // Stand-in for the Tekla Structures Open API, namespaces Tekla.Structures.Dialog and
 // Tekla.Structures.Datatype: localization read from a plain translation file, dialog settings,
-// the plug-in dialog base, distance lists and their converter, and the settings values. Only the members that the suite
-// calls are public.
+// the plug-in dialog base, distance lists and their converter, and the settings values. Only the
+// members that the suite calls are public.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

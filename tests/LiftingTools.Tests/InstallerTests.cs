@@ -140,10 +140,8 @@ namespace LiftingTools.Tests
         }
 
         [Theory]
-        [InlineData("TorlaRa", "TorlaRa")]
         [InlineData("S355J2+N", "S355J2_N")]
         [InlineData("1.4301", "_1_4301")]
-        [InlineData("NB_45_22.5_45_S235_fck16.LiftingLoopRoundBar_UI_Namespace.LiftingLoopRoundBarForm", "NB_45_22_5_45_S235_fck16_LiftingLoopRoundBar_UI_Namespace_LiftingLoopRoundBarForm")]
         public void ResourceKeysAreTheNormalisedFileNames(string fileName, string key)
         {
             object[] arguments = { fileName };

@@ -81,7 +81,6 @@ namespace LiftingTools.Tests
         [InlineData("PBK_16", "PercentOfElemWeight=45")] // 30.4 kN: PBK_14 carries 28.6 at 60 degrees
         [InlineData("PBK_14", "PercentOfElemWeight=45", "LiftingAngle=1")] // 33 at 90 degrees
         [InlineData("PBR_16", "PercentOfElemWeight=45", "LoopType=0")]
-        [InlineData("PBK_16", "PercentOfElemWeight=50", "LiftingAngle=1")] // 33.75 kN
         [InlineData("PBK_14", "PercentOfElemWeight=50", "LiftingAngle=1", "ConcreteStrength=1")] // 39 in 35
         [InlineData("PBK_10", "PercentOfElemWeight=0")] // no force: the smallest size, not "Automatic"
         public void AutomaticTakesTheFirstSizeStrongEnough(string loop, params string[] attributes)

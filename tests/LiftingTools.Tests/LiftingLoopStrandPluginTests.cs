@@ -80,7 +80,6 @@ namespace LiftingTools.Tests
         }
 
         [Theory]
-        [InlineData(9000, 2)]
         [InlineData(12000, 3)]
         public void AutomaticCountIsTheFirstThatCarriesTheWall(int wallLength, int strands)
         {

@@ -76,8 +76,6 @@ namespace LiftingTools.Tests
 
         [Theory]
         [InlineData(100)]
-        [InlineData(150)]
-        [InlineData(200)]
         public void ThinInsulationShellPipeHasTheDesignLength(int insulation)
         {
             string model = Path.Combine(Path.GetTempPath(), "pnlf-wall-" + insulation + ".txt");

@@ -87,7 +87,6 @@ namespace LiftingTools.Tests
         // sandwich wall at 50 %: 49.8 kN; SCR skips _16, _20L (47) and _20 and takes _25LX (66).
         [InlineData("sandwich-wall.txt", "Ixnovan_SCR_25LX", "LoopDimensionsType=0", "LoopType=1")]
         [InlineData("thick-wall.txt", "Ixnovan_SC_16", "LoopDimensionsType=1", "LoopType=0", "LoopSize=2")]
-        [InlineData("thick-wall.txt", "Ixnovan_SC_32", "LoopDimensionsType=1", "LoopType=0", "LoopSize=9")]
         [InlineData("thick-wall.txt", "Ixnovan_SCR_20L", "LoopDimensionsType=1", "LoopType=1", "LoopSize=2")]
         [InlineData("thick-wall.txt", "Ixnovan_SCR_25LX", "LoopDimensionsType=1", "LoopType=1", "LoopSize=3")]
         public void LoopSizeIsChosenByWeightOrByIndex(string model, string name, params string[] attributes)

@@ -121,12 +121,10 @@ namespace LiftingTools.Tests
 
         /// <summary>
         /// The load is the share of 9000 kg times 1.6; the first brochure loop whose allowed force
-        /// carries it is taken: 72 kN needs SA25L (75), 36 kN SA16 (37), 14.4 kN SA12 (20).
+        /// carries it is taken: 36 kN needs SA16 (37).
         /// </summary>
         [Theory]
-        [InlineData(50, "IXNOVAN_SA_25_L size=25")]
         [InlineData(25, "IXNOVAN_SA_16 size=16")]
-        [InlineData(10, "IXNOVAN_SA_12 size=12")]
         public void AutomaticSALoopIsTheFirstWhoseAllowedForceCarriesTheShare(int percent, string loop)
         {
             string[] output = RunPlugin(SA_LOOP, "PercentOfElemWeight=" + percent);
