@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace LiftingTools.Tests
@@ -56,6 +58,36 @@ namespace LiftingTools.Tests
             Assert.Contains("size=25 grade=S235J2+N class=100 father=#4 prefix=RB start=1 bars=1 radius=62.5,62.5,62.5,62.5,62.5,62.5", bar);
             // Both straight legs end 500 + 12.5 below the top face; the right one is vertical.
             Assert.Contains("(868.934, 100, 2487.5) (1482.403, 100, 3100.969) (1575, 100, 3062.613) (1575, 100, 2487.5)", bar);
+        }
+
+        /// <summary>
+        /// A stand-in program under the calculator's name in the folder the plug-in builds from
+        /// XSBIN writes the arguments it gets, so no window opens.
+        /// </summary>
+        [Fact]
+        public void OpenCalculatorStartsItWithThePluginsTwelveValues()
+        {
+            string bin = Path.Combine(Path.GetTempPath(), "xsbin-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(bin, "applications", "RT_Betoniteollisuus", "LiftingLoopRoundBarCapacityCheck");
+            Directory.CreateDirectory(folder);
+            string script = Path.Combine(folder, "LiftingLoopRoundBarCapacityCheck.exe");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > ../arguments.txt\n");
+            Process.Start("chmod", "+x " + script).WaitForExit();
+            Environment.SetEnvironmentVariable("XSBIN", bin);
+            try
+            {
+                RunPlugin(ROUND_BAR, File.ReadAllLines(Example(ROUND_BAR, "automatic.txt")).Concat(new[] { "OpenCapacityCalc=1" }).ToArray());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XSBIN", null);
+            }
+
+            string arguments = Path.Combine(Path.GetDirectoryName(folder), "arguments.txt");
+            for (int i = 0; i < 100 && !File.Exists(arguments); i++)
+                Thread.Sleep(100);
+            Thread.Sleep(100);
+            Assert.StartsWith("45 22.5 25 S235J2+N 1.6 87.5 10 45 50 English " + Path.GetDirectoryName(Example(ROUND_BAR, "wall-panel.txt")) + "\\Analysis ", File.ReadAllText(arguments).Trim());
         }
 
         /// <summary>
