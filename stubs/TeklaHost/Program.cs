@@ -151,16 +151,10 @@ namespace TeklaHost
 
         /// <summary>
         /// Opens the dialog that the plug-in's [PluginUserInterface] names with the values of the
-        /// attribute file; OK and Apply write the values back to the file. Assemblies that the
-        /// dialog needs (its resource reader) are found beside the plug-in.
+        /// attribute file; OK and Apply write the values back to the file.
         /// </summary>
         private static int ShowDialog(string assemblyFile, string attributeFile)
         {
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
-            {
-                string file = Path.Combine(Path.GetDirectoryName(assemblyFile), new AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(file) ? System.Reflection.Assembly.LoadFrom(file) : null;
-            };
             System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom(assemblyFile);
             string formName = ((PluginUserInterfaceAttribute)FindPlugin(assembly).GetCustomAttributes(typeof(PluginUserInterfaceAttribute), false)[0]).Description;
             PluginFormBase form = (PluginFormBase)Activator.CreateInstance(assembly.GetType(formName, true));
