@@ -196,10 +196,11 @@ namespace LiftingInserts_UI_Namespace
                 }
                 return Variables.YesNoEnum.No;
             }
-            // Stores the index the getter reads: 0 for Yes, 1 for No.
+            // This stores the enum's underlying integer unchanged. The getter reads only 0 as Yes,
+            // so the enum's numeric values decide what a round trip gives back.
             set
             {
-                this.iCreateLiftingHoleReinforcing = value == Variables.YesNoEnum.Yes ? 0 : 1;
+                this.iCreateLiftingHoleReinforcing = (int)value;
             }
         }
 
@@ -221,8 +222,8 @@ namespace LiftingInserts_UI_Namespace
             }
             set
             {
-                // As with the reinforcing setter: 0 for Yes, 1 for No.
-                this.iMarkCenterOfGravity = value == Variables.YesNoEnum.Yes ? 0 : 1;
+                // As with the reinforcing setter, the stored integer is the enum's own value.
+                this.iMarkCenterOfGravity = (int)value;
             }
         }
 

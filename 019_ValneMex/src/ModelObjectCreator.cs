@@ -196,7 +196,8 @@ namespace ValneMex
 
         /// <summary>
         /// Tries the sizes from the smallest up and stops at the first that passes the capacity
-        /// check. When none passes, the largest stays selected and false is returned.
+        /// check. When none passes, the largest stays selected and false is returned; a size
+        /// missing from the catalog ends the search.
         /// </summary>
         private bool TryChangeLoopSizeToBeStrongEnough(double dConcreteSurfaceDistance)
         {
@@ -204,7 +205,7 @@ namespace ValneMex
 
             if (m_bIsSALoop)
             {
-                for (int i = 0; i < SA_LOOPS.Length && !bIsOk; i++)
+                for (int i = 0; i < SA_LOOPS.Length && !bIsOk && (i == 0 || m_dBarDiameter != -1); i++)
                 {
                     SetSALoop(SA_LOOPS[i]);
                     bIsOk = SetLoopSizeDependentValues(dConcreteSurfaceDistance) && RunCapacityCheck();
@@ -212,7 +213,7 @@ namespace ValneMex
             }
             else
             {
-                for (int i = 0; i < ROUND_BAR_SIZES.Length && !bIsOk; i++)
+                for (int i = 0; i < ROUND_BAR_SIZES.Length && !bIsOk && (i == 0 || m_dBarDiameter != -1); i++)
                 {
                     m_oData.oObjects.oLoop.oAttributes.sSize = ROUND_BAR_SIZES[i];
                     bIsOk = SetLoopSizeDependentValues(dConcreteSurfaceDistance) && RunCapacityCheck();
@@ -328,14 +329,16 @@ namespace ValneMex
                     dConcreteSurfaceDistance = CalculateConcreteSurfaceDistanceForLiftingLoopSimpleVersion();
                 }
 
-                if (m_oData.oObjects.oLoop.oAttributes.sSize == LOOP_SIZE_AUTOMATIC)
+                bool bAutomaticSize = m_oData.oObjects.oLoop.oAttributes.sSize == LOOP_SIZE_AUTOMATIC;
+                if (bAutomaticSize)
                 {
                     // A size that passes no check stays at the largest; the capacity check after
                     // insertion then reports the failure.
                     TryChangeLoopSizeToBeStrongEnough(dConcreteSurfaceDistance);
                 }
 
-                bInitialized = SetLoopSizeDependentValues(dConcreteSurfaceDistance);
+                // An automatic search that met a size missing from the catalog has said so already.
+                bInitialized = !(bAutomaticSize && m_dBarDiameter == -1) && SetLoopSizeDependentValues(dConcreteSurfaceDistance);
 
                 m_oRebarGeometryCalculator = new RebarGeometryCalculation(m_oModel, m_oSpecification, m_oInputs, m_oData);
             }

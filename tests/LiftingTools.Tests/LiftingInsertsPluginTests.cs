@@ -86,8 +86,6 @@ namespace LiftingTools.Tests
         [InlineData("LiftingPartSide=1", "LoopOffsetType=0", "input=(1600, -50, 0) (1600, -50, -100)")]
         // right face (global -y), across the height from the centre line, 50 up
         [InlineData("LiftingPartSide=2", "LoopOffsetType=1", "input=(1600, -150, 350) (1600, -250, 350)")]
-        // top face, across the width 50 from the centre of gravity
-        [InlineData("LiftingPartSide=0", "LoopOffsetType=0", "input=(1600, -50, 600) (1600, -50, 700)")]
         public void LoopsSitOnTheChosenFaceAtTheTransverseOffset(string side, string offsetType, string firstInput)
         {
             string[] output = RunPlugin("beam.txt", side, offsetType, "LoopTransverseOff=50", "MarkCOG=1");

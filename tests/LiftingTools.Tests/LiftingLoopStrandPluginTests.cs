@@ -44,7 +44,7 @@ namespace LiftingTools.Tests
         /// </summary>
         private static string WallOfLength(int length)
         {
-            string model = Path.Combine(Path.GetTempPath(), "strand-wall-" + length + ".txt");
+            string model = Path.Combine(Path.GetTempPath(), "strand-wall-" + length + "-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(model, File.ReadAllText(Example("wall-panel.txt")).Replace("6000 100 1500", length + " 100 1500"));
             return model;
         }
@@ -161,7 +161,7 @@ namespace LiftingTools.Tests
             string folder = Path.Combine(parent, "LiftingLoopStrandCapacityCheck");
             Directory.CreateDirectory(folder);
             string script = Path.Combine(folder, "LiftingLoopStrandCapacityCheck.exe");
-            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > ../arguments.txt\n");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > ../arguments.tmp && mv ../arguments.tmp ../arguments.txt\n");
             Process.Start("chmod", "+x " + script).WaitForExit();
             Environment.SetEnvironmentVariable("XSBIN", bin);
             try

@@ -78,7 +78,7 @@ namespace LiftingTools.Tests
         [InlineData(100)]
         public void ThinInsulationShellPipeHasTheDesignLength(int insulation)
         {
-            string model = Path.Combine(Path.GetTempPath(), "pnlf-wall-" + insulation + ".txt");
+            string model = Path.Combine(Path.GetTempPath(), "pnlf-wall-" + insulation + "-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllLines(model, new[]
             {
                 "beam inner SEINA 2400*150 C30/37 1  0 75 1200   4000 75 1200",

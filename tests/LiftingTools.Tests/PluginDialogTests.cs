@@ -28,6 +28,7 @@ namespace LiftingTools.Tests
             string attributeFile = Path.GetTempFileName();
             File.Copy(Example("automatic.txt"), attributeFile, true);
             string shownAnchor = null, shownStrength = null;
+            Exception failure = null;
             Timer user = new Timer { Interval = 100 };
             user.Tick += delegate
             {
@@ -35,17 +36,28 @@ namespace LiftingTools.Tests
                 if (dialog == null)
                     return;
                 user.Stop();
-                Control[] controls = All(dialog).ToArray();
-                Func<string, Control> field = name => controls[Array.FindIndex(controls, c => c is Label && c.Text == name) + 1];
-                shownAnchor = field("AnchorName").Text;
-                shownStrength = field("ConcreteStrength").Text;
-                field("AnchorName").Text = "AN40";
-                controls.OfType<Button>().Single(b => b.Text == "Apply").PerformClick();
-                controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+                try
+                {
+                    Control[] controls = All(dialog).ToArray();
+                    Func<string, Control> field = name => controls[Array.FindIndex(controls, c => c is Label && c.Text == name) + 1];
+                    shownAnchor = field("AnchorName").Text;
+                    shownStrength = field("ConcreteStrength").Text;
+                    field("AnchorName").Text = "AN40";
+                    controls.OfType<Button>().Single(b => b.Text == "Apply").PerformClick();
+                    controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+                }
+                catch (Exception e)
+                {
+                    // Closed here, so that a failure ends the dialog instead of waiting in it.
+                    failure = e;
+                    dialog.Close();
+                }
             };
             user.Start();
             Assert.Equal(0, TeklaHost.Program.Run(new[] { "--dialog", plugin, attributeFile }, new StringWriter()));
             user.Dispose();
+            if (failure != null)
+                throw failure;
 
             Assert.Equal("Automatic", shownAnchor);
             Assert.Equal("30", shownStrength);

@@ -108,7 +108,7 @@ namespace LiftingTools.Tests
         public void WithoutWeightAutomaticTakesTheSmallestSize()
         {
             // A material the catalog lacks weighs nothing, so every real size is strong enough.
-            string model = Path.Combine(Path.GetTempPath(), "weightless-wall.txt");
+            string model = Path.Combine(Path.GetTempPath(), "weightless-wall-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(model, File.ReadAllText(Example("thick-wall.txt")).Replace("C30/37", "Unknown").Replace("EPS", "Unknown"));
             string[] output = RunPlugin(model, "AnchorName=Automatic");
 

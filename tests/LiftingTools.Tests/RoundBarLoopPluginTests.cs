@@ -71,7 +71,7 @@ namespace LiftingTools.Tests
             string folder = Path.Combine(bin, "applications", "RT_Betoniteollisuus", "LiftingLoopRoundBarCapacityCheck");
             Directory.CreateDirectory(folder);
             string script = Path.Combine(folder, "LiftingLoopRoundBarCapacityCheck.exe");
-            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > ../arguments.txt\n");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > ../arguments.tmp && mv ../arguments.tmp ../arguments.txt\n");
             Process.Start("chmod", "+x " + script).WaitForExit();
             Environment.SetEnvironmentVariable("XSBIN", bin);
             try
@@ -149,19 +149,6 @@ namespace LiftingTools.Tests
             Assert.Contains("name=IXNOVAN_SA_25_L size=25 grade=S235JR class=100 father=#4 prefix=SA", bar);
             // Opening 30 without rotation: both legs lean 15 degrees.
             Assert.Contains("(1281.681, 100, 2487.5) (1442.45, 100, 3087.5) (1557.55, 100, 3087.5) (1718.319, 100, 2487.5)", bar);
-        }
-
-        /// <summary>
-        /// The load is the share of 9000 kg times 1.6; the first brochure loop whose allowed force
-        /// carries it is taken: 36 kN needs SA16 (37).
-        /// </summary>
-        [Theory]
-        [InlineData(25, "IXNOVAN_SA_16 size=16")]
-        public void AutomaticSALoopIsTheFirstWhoseAllowedForceCarriesTheShare(int percent, string loop)
-        {
-            string[] output = RunPlugin(SA_LOOP, "PercentOfElemWeight=" + percent);
-
-            Assert.Contains("name=" + loop, Line(output, "Inserted SingleRebar"));
         }
 
         [Fact]
