@@ -474,9 +474,11 @@ namespace LiftingInserts_BL_Namespace
                     oWallEndLoops.dWallLoopDistanceFromStartOfElement, oWallEndLoops.dWallLoopDistanceFromEndOfElement,
                     m_oElementMaximumPoint.Y, m_oElementMinimumPoint.Y, m_oCenterOfGravity.Y);
 
-                // Both component type lists share their names.
-                string sComponentName = GetComponentName((LoopData.eHorizontalLiftingLoopComponenTypes)Enum.Parse(typeof(LoopData.eHorizontalLiftingLoopComponenTypes),
-                    oWallEndLoops.eWallEndLiftingLoopComponenType.ToString()), oWallEndLoops.sWallEndLiftingLoopCustomComponentName);
+                // The wall end list lacks the RaltetixAN anchor: from FlatPlate on, its types stand one further in the loop list.
+                int iLoopType = (int)oWallEndLoops.eWallEndLiftingLoopComponenType;
+                if (oWallEndLoops.eWallEndLiftingLoopComponenType >= WallEndLoopData.eWallEndLiftingLoopComponenTypes.FlatPlate)
+                    iLoopType++;
+                string sComponentName = GetComponentName((LoopData.eHorizontalLiftingLoopComponenTypes)iLoopType, oWallEndLoops.sWallEndLiftingLoopCustomComponentName);
                 foreach (double dY in lHeights)
                 {
                     bIsOk &= InsertLiftingInsert(sComponentName, oWallEndLoops.WallEndLiftingLoopStandardFile, oWallEndLoops.eWallEndLiftingLoopCreationType,

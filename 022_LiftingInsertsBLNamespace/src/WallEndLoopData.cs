@@ -19,7 +19,8 @@ namespace LiftingInserts_BL_Namespace
         }
 
         /// <summary>
-        /// As LoopData.eHorizontalLiftingLoopComponenTypes, without the IxnovanSA loop.
+        /// As LoopData.eHorizontalLiftingLoopComponenTypes, without the RaltetixAN anchor: here
+        /// FlatPlate is the IxnovanPB loop and Dywidag the IxnovanSA loop.
         /// </summary>
         public enum eWallEndLiftingLoopComponenTypes
         {

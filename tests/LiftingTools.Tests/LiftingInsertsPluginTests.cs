@@ -112,6 +112,10 @@ namespace LiftingTools.Tests
             Assert.Equal("Modified Assembly #2 main=#1 members=Component#4", output[2]);
             Assert.Contains("name=EB_PLA24", output[3]);
             Assert.DoesNotContain(output, l => l.StartsWith("Inserted Beam"));
+
+            // Wall end item 6 is the SA loop; the loop list has it at 7, after the anchor.
+            output = RunPlugin("wall.txt", File.ReadAllLines(Example("loops-anchor-wall-end-loops.txt")).Concat(new[] { "WallLoopComp=6" }).ToArray());
+            Assert.Contains("name=IxnovanSALoop", output[4]);
         }
 
         [Fact]
