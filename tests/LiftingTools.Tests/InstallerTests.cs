@@ -85,6 +85,10 @@ namespace LiftingTools.Tests
                 Directory.GetFiles(Path.Combine(applications, "LiftingLoopStrandCapacityCheck")).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
             Assert.Equal(File.ReadAllBytes(Built(typeof(LiftingLoopStrandCapacityCheckNamespace.LiftingLoopStrandCapacityCheck))),
                 File.ReadAllBytes(Path.Combine(applications, "LiftingLoopStrandCapacityCheck", "LiftingLoopStrandCapacityCheck.exe")));
+            // What each calculator references (the Excel interop too) is installed beside it or is the framework's.
+            foreach (string calculator in Directory.GetDirectories(applications))
+                foreach (AssemblyName reference in Assembly.LoadFile(Directory.GetFiles(calculator, "*.exe").Single()).GetReferencedAssemblies())
+                    Assert.True(reference.Name == "mscorlib" || reference.Name.StartsWith("System") || File.Exists(Path.Combine(calculator, reference.Name + ".dll")), reference.Name);
 
             Assert.Contains(@"nt\bin\applications\RT_Betoniteollisuus\<calculator>", File.ReadAllText(Path.Combine(ts, "Extra_instructions_CYRILIX_LiftingLoops.txt")));
 
