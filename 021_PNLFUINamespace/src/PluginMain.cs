@@ -22,7 +22,7 @@ namespace PNLF_UI_Namespace
         #region Fields
         private Model _model;
         private UIData _data;
-        private Inputs _inputs;
+        private AlleRex.Inputs _inputs;
         private ModelObjectCreator _modelObjectCreator;
         #endregion Fields
 
@@ -73,7 +73,7 @@ namespace PNLF_UI_Namespace
                     MessageBox.Show(Constants.ErrorMessages.ErrorInDefaultCreation);
                 }
 
-                this._inputs = new Inputs(inputs);
+                this._inputs = new AlleRex.Inputs(inputs);
                 if (!this.InitializePluginData(ref modelObjectCreatorData) ||
                     !this._modelObjectCreator.Initialize(modelObjectCreatorData) ||
                     !this._modelObjectCreator.InsertObjectsOfPlugin())
