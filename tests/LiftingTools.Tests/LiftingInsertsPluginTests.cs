@@ -14,24 +14,12 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(folder, "LiftingTools.sln")))
-                folder = Path.GetDirectoryName(folder);
-            return Path.Combine(folder, "015_LiftingInsertsUINamespace", "example", name);
+            return PluginRun.Example("015_LiftingInsertsUINamespace", name);
         }
 
-        /// <summary>
-        /// Runs the plug-in on the example model with the given attribute lines and returns what
-        /// the host printed.
-        /// </summary>
         private static string[] RunPlugin(string model, params string[] attributes)
         {
-            string plugin = typeof(LiftingInserts_UI_Namespace.LiftingInserts).Assembly.Location;
-            string attributeFile = Path.GetTempFileName();
-            File.WriteAllLines(attributeFile, attributes);
-            StringWriter output = new StringWriter();
-            Assert.Equal(0, TeklaHost.Program.Run(new[] { "--close-messages", plugin, Example(model), attributeFile }, output));
-            return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            return PluginRun.Run(typeof(LiftingInserts_UI_Namespace.LiftingInserts), Example(model), attributes);
         }
 
         private static string[] Inputs(string[] output)

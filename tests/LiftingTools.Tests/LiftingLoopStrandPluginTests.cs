@@ -19,24 +19,12 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(folder, "LiftingTools.sln")))
-                folder = Path.GetDirectoryName(folder);
-            return Path.Combine(folder, "008_LiftingLoopStrandUINamespace", "example", name);
+            return PluginRun.Example("008_LiftingLoopStrandUINamespace", name);
         }
 
-        /// <summary>
-        /// Runs the plug-in on the model (an example's name or a full path) with the given
-        /// attribute lines and returns what the host printed.
-        /// </summary>
         private static string[] RunPlugin(string model, params string[] attributes)
         {
-            string plugin = typeof(LiftingLoopStrand_UI_Namespace.LiftingLoopStrand).Assembly.Location;
-            string attributeFile = Path.GetTempFileName();
-            File.WriteAllLines(attributeFile, attributes);
-            StringWriter output = new StringWriter();
-            Assert.Equal(0, TeklaHost.Program.Run(new[] { "--close-messages", plugin, Example(model), attributeFile }, output));
-            return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            return PluginRun.Run(typeof(LiftingLoopStrand_UI_Namespace.LiftingLoopStrand), Example(model), attributes);
         }
 
         /// <summary>

@@ -15,24 +15,12 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(folder, "LiftingTools.sln")))
-                folder = Path.GetDirectoryName(folder);
-            return Path.Combine(folder, "021_PNLFUINamespace", "example", name);
+            return PluginRun.Example("021_PNLFUINamespace", name);
         }
 
-        /// <summary>
-        /// Runs the plug-in on the model (an example's name or a full path) with the given
-        /// attribute lines and returns what the host printed.
-        /// </summary>
         private static string[] RunPlugin(string model, params string[] attributes)
         {
-            string plugin = typeof(PNLF_UI_Namespace.PluginMain).Assembly.Location;
-            string attributeFile = Path.GetTempFileName();
-            File.WriteAllLines(attributeFile, attributes);
-            StringWriter output = new StringWriter();
-            Assert.Equal(0, TeklaHost.Program.Run(new[] { "--close-messages", plugin, Example(model), attributeFile }, output));
-            return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            return PluginRun.Run(typeof(PNLF_UI_Namespace.PluginMain), Example(model), attributes);
         }
 
         private static string Shell(string[] output)

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Xunit;
+using static LiftingTools.Tests.PluginRun;
 
 namespace LiftingTools.Tests
 {
@@ -14,35 +15,15 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(folder, "LiftingTools.sln")))
-                folder = Path.GetDirectoryName(folder);
-            return Path.Combine(folder, "002_LanneRex", "example", name);
+            return PluginRun.Example("002_LanneRex", name);
         }
 
         /// <summary>
-        /// Runs the plug-in on the model with the given attribute lines (none: no attribute file)
-        /// and returns what the host printed.
+        /// Attribute lines: none means no attribute file.
         /// </summary>
-        /// <param name="model">An example's name, or a full path.</param>
         private static string[] RunPlugin(string model, params string[] attributes)
         {
-            string plugin = typeof(LanneRex.RaltetixANLiftingAnchor).Assembly.Location;
-            string attributeFile = null;
-            if (attributes.Length > 0)
-            {
-                attributeFile = Path.GetTempFileName();
-                File.WriteAllLines(attributeFile, attributes);
-            }
-            StringWriter output = new StringWriter();
-            string[] args = new[] { "--close-messages", plugin, Example(model) }.Concat(attributeFile == null ? new string[0] : new[] { attributeFile }).ToArray();
-            Assert.Equal(0, TeklaHost.Program.Run(args, output));
-            return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-        }
-
-        private static string Line(string[] output, string start)
-        {
-            return output.Single(l => l.StartsWith(start));
+            return PluginRun.Run(typeof(LanneRex.RaltetixANLiftingAnchor), Example(model), attributes.Length > 0 ? attributes : null);
         }
 
         [Fact]

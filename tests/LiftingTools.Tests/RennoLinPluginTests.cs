@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Xunit;
+using static LiftingTools.Tests.PluginRun;
 
 namespace LiftingTools.Tests
 {
@@ -16,29 +17,12 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(folder, "LiftingTools.sln")))
-                folder = Path.GetDirectoryName(folder);
-            return Path.Combine(folder, "014_AlleRex", "example", name);
+            return PluginRun.Example("014_AlleRex", name);
         }
 
-        /// <summary>
-        /// Runs the plug-in on the example model with the given attribute lines and returns what
-        /// the host printed.
-        /// </summary>
         private static string[] RunPlugin(string model, params string[] attributes)
         {
-            string plugin = typeof(AlleRex.PluginMain).Assembly.Location;
-            string attributeFile = Path.GetTempFileName();
-            File.WriteAllLines(attributeFile, attributes);
-            StringWriter output = new StringWriter();
-            Assert.Equal(0, TeklaHost.Program.Run(new[] { "--close-messages", plugin, Example(model), attributeFile }, output));
-            return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-        }
-
-        private static string Line(string[] output, string start)
-        {
-            return output.Single(l => l.StartsWith(start));
+            return PluginRun.Run(typeof(AlleRex.PluginMain), Example(model), attributes);
         }
 
         /// <summary>

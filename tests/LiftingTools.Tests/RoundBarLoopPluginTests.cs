@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Xunit;
+using static LiftingTools.Tests.PluginRun;
 
 namespace LiftingTools.Tests
 {
@@ -18,31 +19,13 @@ namespace LiftingTools.Tests
         private const string ROUND_BAR = "017_LiftingLoopRoundBarUINamespace";
         private const string SA_LOOP = "020_RalvaDex";
 
-        private static string Example(string folder, string name)
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "LiftingTools.sln")))
-                root = Path.GetDirectoryName(root);
-            return Path.Combine(root, folder, "example", name);
-        }
-
         /// <summary>
         /// Runs the plug-in of the folder on its example wall with the given attribute lines and
         /// returns what the host printed.
         /// </summary>
         private static string[] RunPlugin(string folder, params string[] attributes)
         {
-            string plugin = (folder == ROUND_BAR ? typeof(LiftingLoopRoundBar_UI_Namespace.LiftingLoopRoundBar) : typeof(RalvaDex.IxnovanSALoop)).Assembly.Location;
-            string attributeFile = Path.GetTempFileName();
-            File.WriteAllLines(attributeFile, attributes);
-            StringWriter output = new StringWriter();
-            Assert.Equal(0, TeklaHost.Program.Run(new[] { "--close-messages", plugin, Example(folder, "wall-panel.txt"), attributeFile }, output));
-            return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-        }
-
-        private static string Line(string[] output, string start)
-        {
-            return output.Single(l => l.StartsWith(start));
+            return Run(folder == ROUND_BAR ? typeof(LiftingLoopRoundBar_UI_Namespace.LiftingLoopRoundBar) : typeof(RalvaDex.IxnovanSALoop), Example(folder, "wall-panel.txt"), attributes);
         }
 
         [Fact]
