@@ -288,8 +288,8 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
         bool StartExcel()
         {
             bool success = false;
-            // One Excel instance is reused per handler. A second call does not create another, and
-            // it returns false even though Excel is already running.
+            // One Excel instance is reused per handler. A second call does not create another and
+            // reuses the running one.
             if (_applicationExcel == null)
             {
                 // Creates Excel from Excel.Application; with the embedded declarations above no
@@ -298,6 +298,8 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
                 if (_applicationExcel != null)
                     success = true;
             }
+            else
+                success = true;
             // The report is shown to the user in Excel rather than saved silently.
             _applicationExcel.Visible = true;
             return success;
@@ -343,10 +345,10 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
             string callersNullStringForPasswordWhereTheMissingValueIsNeeded = String.Empty;
             string callersNullStringForResPasswordWhereTheMissingValueIsNeeded = String.Empty;
             object objNull = System.Reflection.Missing.Value;
+            CultureInfo StoredCurrentCulture
+                = Thread.CurrentThread.CurrentCulture;
             try
             {
-                CultureInfo StoredCurrentCulture
-                    = Thread.CurrentThread.CurrentCulture;
                 // Excel COM calls can fail when the thread culture differs from Excel's own
                 // language settings. The culture is therefore switched to en-US just for the Open
                 // call and then put back.
@@ -378,6 +380,8 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
             }
             catch
             {
+                Thread.CurrentThread.CurrentCulture
+                    = StoredCurrentCulture;
                 System.Windows.Forms.MessageBox.Show("Opening of file " + fileName + " failed!");
                 // Closes whatever workbook is already held, without saving, before failure is
                 // reported.
