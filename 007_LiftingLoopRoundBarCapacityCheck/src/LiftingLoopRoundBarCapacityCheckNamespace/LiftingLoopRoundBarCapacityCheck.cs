@@ -71,7 +71,7 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
         /// <summary>
         /// Order matters. Texts are translated first. SetInputInformationFields then selects the
         /// report language, which retranslates the texts and rebuilds the report from the controls.
-        /// The last two calls rebuild it again from the parsed data and refresh the grid.
+        /// The last call rebuilds it again from the controls and refreshes the grid.
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
@@ -81,9 +81,7 @@ namespace LiftingLoopRoundBarCapacityCheckNamespace
             RoundBarLoopInputData roundBarLoopInputData = new RoundBarLoopInputData();
             FillAllCapacityCheckValuesInInputTabPage(arguments, roundBarLoopInputData);
 
-            FillCapacityCheckReportDataList(roundBarLoopInputData);
-
-            CreateDataGridRowsAndFillAllInformation();
+            UpdateCapacityCheckReport();
         }
 
         /// <summary>
