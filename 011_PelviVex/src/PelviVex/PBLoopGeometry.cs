@@ -208,7 +208,7 @@ namespace PelviVex
 				{
 					bendingAngle = solutionWithMinValueRadians;
 				}
-				else if (bendingAngle == double.MaxValue)
+				else if (bendingAngle == double.MaxValue && isAngleFound && solutionWithMaxValueRadians < solutionWithMinValueRadians)
 				{
 					GetBendingAngle(solutionWithMaxValueRadians, solutionWithMinValueRadians, incrementValueRadians / 10, ref bendingAngle);
 				}
