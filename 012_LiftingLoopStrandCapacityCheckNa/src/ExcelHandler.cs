@@ -123,9 +123,8 @@ namespace LiftingLoopStrandCapacityCheckNamespace
         //*************************************************************************************
         private bool StartExcel()
         {
-            // Creates Excel, but only when no instance is held yet. state is true only when
-            // this call created the instance. The window is made visible on every call so the
-            // user sees the report.
+            // Creates Excel, but only when no instance is held yet, and reuses a held one. The
+            // window is made visible on every call so the user sees the report.
             bool state = false;
             if( _applicationExcel == null )
             {
@@ -133,6 +132,7 @@ namespace LiftingLoopStrandCapacityCheckNamespace
 
                 if( _applicationExcel != null ) state = true;
             }
+            else state = true;
 
             // show Excel window
             _applicationExcel.Visible = true;
@@ -203,12 +203,12 @@ namespace LiftingLoopStrandCapacityCheckNamespace
             object Notify = System.Reflection.Missing.Value;
             object Local = System.Reflection.Missing.Value;
 
+            CultureInfo oldCI = Thread.CurrentThread.CurrentCulture;
             try
             {
                 // Open Excel workbook using decimal point as a decimal separator 
                 // - many European countries use comma as decimal separator
                 // - fix decimal separator back to comma after Excel workbook is opened
-                CultureInfo oldCI = Thread.CurrentThread.CurrentCulture;
                 // The en-US culture is meant to apply only around Workbooks.Open, and the previous
                 // culture is put back right after that call.
                 Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US"); 
@@ -224,6 +224,7 @@ namespace LiftingLoopStrandCapacityCheckNamespace
             }
             catch
             {
+                Thread.CurrentThread.CurrentCulture = oldCI;
                 MessageBox.Show(@"Opening of file " + fileName + " failed!");
                 CloseExcelFile( fileName );
                 state = false;
