@@ -68,22 +68,23 @@ namespace PelveRel
                 // TopArcs Information
                 Common.LoopGeometryInfo.Arc leftTopArc = null;
                 Common.LoopGeometryInfo.Arc rightTopArc = null;
-                ExtractTopArcsInformation(ref leftTopArc, ref rightTopArc);
+                success &= ExtractTopArcsInformation(ref leftTopArc, ref rightTopArc);
 
                 // SideArcs Information
                 Common.LoopGeometryInfo.Arc leftSideArc = null;
                 Common.LoopGeometryInfo.Arc rightSideArc = null;
-                ExtractSideArcsInformation(leftTopArc, rightTopArc, ref leftSideArc, ref rightSideArc);
+                success &= ExtractSideArcsInformation(leftTopArc, rightTopArc, ref leftSideArc, ref rightSideArc);
 
                 // TopSkewSegment Information
                 Common.LoopGeometryInfo.Segment leftTopSkewSegment = null;
-                ExtractTopSkewSegmentInformation(leftTopArc, leftSideArc, ref leftTopSkewSegment);
+                success &= ExtractTopSkewSegmentInformation(leftTopArc, leftSideArc, ref leftTopSkewSegment);
                 Common.LoopGeometryInfo.Segment rightTopSkewSegment = null;
-                ExtractTopSkewSegmentInformation(rightTopArc, rightSideArc, ref rightTopSkewSegment);
+                success &= ExtractTopSkewSegmentInformation(rightTopArc, rightSideArc, ref rightTopSkewSegment);
 
                 // Check if it is possible to create that much of rebar
                 bool possibleToCreateRebar = false;
-                IsItPossibleToCreateRebar(leftSideArc, ref possibleToCreateRebar);
+                success &= IsItPossibleToCreateRebar(leftSideArc, ref possibleToCreateRebar);
+                success &= possibleToCreateRebar;
 
                 // EndBending Information
                 Common.LoopGeometryInfo.Arc leftInnerEndBendingArc = null;
@@ -96,22 +97,22 @@ namespace PelveRel
                 Common.LoopGeometryInfo.Segment rightSegmentBetweenSideAndEndBend = null;
                 if (possibleToCreateRebar)
                 {
-                    ExtractEndBendingArcInformation(leftSideArc, ref leftInnerEndBendingArc, ref leftOuterEndBendingArc);
-                    ExtractEndBendingArcInformation(rightSideArc, ref rightInnerEndBendingArc, ref rightOuterEndBendingArc);
-                    ExtractSegmentBetweenSideAndEndBendInformation(leftSideArc, leftInnerEndBendingArc, ref leftSegmentBetweenSideAndEndBend);
-                    ExtractSegmentBetweenSideAndEndBendInformation(rightSideArc, rightInnerEndBendingArc, ref rightSegmentBetweenSideAndEndBend);
-                    ExtractEndHookSegmentInformation(leftOuterEndBendingArc, ref leftEndHookSegment);
-                    ExtractEndHookSegmentInformation(rightOuterEndBendingArc, ref rightEndHookSegment);
+                    success &= ExtractEndBendingArcInformation(leftSideArc, ref leftInnerEndBendingArc, ref leftOuterEndBendingArc);
+                    success &= ExtractEndBendingArcInformation(rightSideArc, ref rightInnerEndBendingArc, ref rightOuterEndBendingArc);
+                    success &= ExtractSegmentBetweenSideAndEndBendInformation(leftSideArc, leftInnerEndBendingArc, ref leftSegmentBetweenSideAndEndBend);
+                    success &= ExtractSegmentBetweenSideAndEndBendInformation(rightSideArc, rightInnerEndBendingArc, ref rightSegmentBetweenSideAndEndBend);
+                    success &= ExtractEndHookSegmentInformation(leftOuterEndBendingArc, ref leftEndHookSegment);
+                    success &= ExtractEndHookSegmentInformation(rightOuterEndBendingArc, ref rightEndHookSegment);
                 }
 
                 // The polygon takes points from every arc and hook, so if the height check failed
                 // and the end pieces were never built, this step hits null references and returns
                 // false.
-                ExtractRebarPolygon(originalWorkPlane, pluginWorkPlane, leftTopArc, rightTopArc, leftSideArc, rightSideArc, leftInnerEndBendingArc, leftOuterEndBendingArc, rightInnerEndBendingArc, rightOuterEndBendingArc, leftEndHookSegment, rightEndHookSegment, ref _liftingLoopPolygon);
+                success &= ExtractRebarPolygon(originalWorkPlane, pluginWorkPlane, leftTopArc, rightTopArc, leftSideArc, rightSideArc, leftInnerEndBendingArc, leftOuterEndBendingArc, rightInnerEndBendingArc, rightOuterEndBendingArc, leftEndHookSegment, rightEndHookSegment, ref _liftingLoopPolygon);
                 // The radii list must line up with the polygon's inner corners: 10 points give 8
                 // corners, ordered bottom, bottom, side, top, top, side, bottom, bottom.
-                ExtractRebarPolygonBendingRadius(ref _liftingLoopPolygonBendingRadius);
-                ExtractHorizontalRebarPolygon(originalWorkPlane, pluginWorkPlane, leftSideArc, rightSideArc, ref _liftingLoopHorizontalBarPolygon);
+                success &= ExtractRebarPolygonBendingRadius(ref _liftingLoopPolygonBendingRadius);
+                success &= ExtractHorizontalRebarPolygon(originalWorkPlane, pluginWorkPlane, leftSideArc, rightSideArc, ref _liftingLoopHorizontalBarPolygon);
 
                 // Draws auxiliary beams for each piece: label 1 is start to corner, label 2 is
                 // corner to end, and label 3 is a straight segment. Null pieces, for example when
