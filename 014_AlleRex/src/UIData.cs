@@ -189,11 +189,33 @@ namespace AlleRex
                 return loopSize;
             }
 
-            // The setter stores the enum value and not the list index, so a value written here may
-            // read back as a different size through the getter.
+            // For SCR the setter stores the SCR list index. For SC it stores the enum value, which is
+            // the SC list index.
             set
             {
-                this._loopSizeIndex = (int)value;
+                if (this._loopTypeIndex == (int)LoopTypeEnum.SCR)
+                {
+                    if (value == LoopSizeEnum._16L)
+                    {
+                        this._loopSizeIndex = SCRLoopSize16LIndex;
+                    }
+                    else if (value == LoopSizeEnum._20L)
+                    {
+                        this._loopSizeIndex = SCRLoopSize20LIndex;
+                    }
+                    else if (value == LoopSizeEnum._25LX)
+                    {
+                        this._loopSizeIndex = SCRLoopSize25LXIndex;
+                    }
+                    else
+                    {
+                        this._loopSizeIndex = SCRLoopSize12Index;
+                    }
+                }
+                else
+                {
+                    this._loopSizeIndex = (int)value;
+                }
             }
         }
         #endregion Panel
