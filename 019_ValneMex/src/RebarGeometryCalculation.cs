@@ -1020,7 +1020,7 @@ namespace ValneMex
                     bIsLeftBendingPossible = false;
                 }
                 // This is the length of sloped leg plus fold that the flange depth would use up.
-                double dLarksValue = dSLF - dLeftRadialDistance + dLeftOppositeSideDim;
+                double dLarksValue = dSLF - dLeftOppositeSideDim + dLeftRadialDistance;
                 // The horizontal leg must be at least HORIZONTAL_REBAR_SEGMENT_EPSILON long.
                 // Otherwise bending on this side is not possible.
                 if (dLeftAnchoringLength - dLarksValue < HORIZONTAL_REBAR_SEGMENT_EPSILON)
@@ -1066,7 +1066,7 @@ namespace ValneMex
                 if (m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians > ANGLE_EPSILON)
                     dSRF = dRightVerticalDistance / Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians - m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians) - dGroutRightSlopedHeight;
 
-                double dLarksValue = dSRF - dRightRadialDistance + dRightOppositeSideDim;
+                double dLarksValue = dSRF - dRightOppositeSideDim + dRightRadialDistance;
                 if (dRightAnchoringLength - dLarksValue < HORIZONTAL_REBAR_SEGMENT_EPSILON)
                     bIsRightBendingPossible = false;
                 if (m_oData.oObjects.oLoop.oGeometry.eRightBending != LoopGeometryData.eBendingTypes.STRAIGHT && !bIsRightBendingPossible)

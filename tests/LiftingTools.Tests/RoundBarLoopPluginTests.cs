@@ -76,10 +76,12 @@ namespace LiftingTools.Tests
         /// <summary>
         /// A bent side that can fold keeps the user's depth (150 + 8) and folds the rest of the
         /// 600 anchoring length; one that cannot (depth 500, anchoring 300) ends where its
-        /// anchoring runs out: (300 + 40 + 8) * cos 30 = 301.4 below the top face.
+        /// anchoring runs out: (300 + 40 + 8) * cos 30 = 301.4 below the top face. At depth 480
+        /// the rest of the 600 is shorter than the fold's two bends, so that side cannot fold.
         /// </summary>
         [Theory]
         [InlineData(150, 600, 10, "(852.932, 100, 2842) (1327.95, 100, 2842) (1472.287, 100, 3092) (1527.713, 100, 3092) (1672.05, 100, 2842) (2147.068, 100, 2842)")]
+        [InlineData(480, 600, 8, "(1029.602, 100, 2584.385) (1029.602, 100, 2476.672) (1095.171, 100, 2438.816) (1472.287, 100, 3092)")]
         [InlineData(500, 300, 8, "(1245.171, 100, 2698.623) (1472.287, 100, 3092) (1527.713, 100, 3092) (1754.829, 100, 2698.623) (1820.398, 100, 2736.48)")]
         public void SideIsFoldedOnlyWhenTheAnchoringLengthReachesPastTheUsersDepth(int depth, int anchoring, int points, string polygon)
         {
