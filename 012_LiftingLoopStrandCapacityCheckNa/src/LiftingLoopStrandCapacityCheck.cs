@@ -119,10 +119,9 @@ namespace LiftingLoopStrandCapacityCheckNamespace
             string[] _inputInformation = Environment.GetCommandLineArgs();
             StrandLoopInputData _strandLoopInputData = new StrandLoopInputData();
             // SetInputInformationFields ends by calling SetReportLanguage, which already rebuilds
-            // the report once. The two calls after it rebuild it again from the same input data.
+            // the report once. The call after it rebuilds it again from the controls.
             FillAllCapacityCheckValuesInInputTabPage(_inputInformation, _strandLoopInputData);
-            FillCapacityCheckReportDataList(_strandLoopInputData);
-            CreateDataGridRowsAndFillAllInformation();
+            UpdateCapacityCheckReport();
         }
 
         /// <summary>
@@ -811,6 +810,7 @@ namespace LiftingLoopStrandCapacityCheckNamespace
                 // to interpret them.
                 strandLoopInputData.BentWithinPipe = Conversions.ConvertStringToBool(_reportLanguage, comboBoxBentWithinPipe.Text);
                 strandLoopInputData.IsStrandBended = Conversions.ConvertStringToBool(_reportLanguage, comboBoxBendedInsideConcrete.Text);
+                strandLoopInputData.AreBondConditionsGood = Conversions.ConvertStringToBool(_reportLanguage, comboBoxGoodBondConditions.Text);
                 strandLoopInputData.DynamicCoefficient = Conversions.ConvertStringToDouble(textBoxDynamicCoefficient.Text);
                 strandLoopInputData.ConcreteLiftingStrength = Conversions.ConvertStringToDouble(comboBoxConcreteLiftingStrength.Text);
                 strandLoopInputData.ConcreteCoverNominalOnStraightPart = Conversions.ConvertStringToDouble(textBoxConcreteCoverThicknessNominalOnStraightPart.Text);

@@ -47,8 +47,7 @@ namespace LiftingTools.Tests
             object inputData = Activator.CreateInstance(inputDataType);
             Call(form, "SetTranslatedUserInterfaceTexts");
             Call(form, "FillAllCapacityCheckValuesInInputTabPage", new[] { "calculator.exe" }.Concat(arguments).ToArray(), inputData);
-            Call(form, "FillCapacityCheckReportDataList", inputData);
-            Call(form, "CreateDataGridRowsAndFillAllInformation");
+            Call(form, "UpdateCapacityCheckReport");
         }
 
         /// <summary>

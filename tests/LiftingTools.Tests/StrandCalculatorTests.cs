@@ -82,8 +82,6 @@ namespace LiftingTools.Tests
 
             List<string> messages = CalculatorForm.Messages(() => CalculatorForm.Load(form, "0", "0", "5", "12.0", "1770", "Yes", "No", "6", "Yes", "27", "100", "100", "10", "95", "20", "10", "Finnish", "", ""));
 
-            // The last one comes from 016: the report of the parsed arguments has 5 strands on a
-            // 20 mm device.
             Assert.Equal(new[] {
                 UITranslator.GetTranslatedErrorMessageText(finnish, UITranslator.ErrorMessage.UnknownNumberOfStrands),
                 UITranslator.GetTranslatedErrorMessageText(finnish, UITranslator.ErrorMessage.UnknownStrandGrade),
@@ -91,8 +89,7 @@ namespace LiftingTools.Tests
                 UITranslator.GetTranslatedErrorMessageText(finnish, UITranslator.ErrorMessage.UnknownLiftingStrength),
                 UITranslator.GetTranslatedErrorMessageText(finnish, UITranslator.ErrorMessage.LiftingAngleOutOfRange),
                 UITranslator.GetTranslatedErrorMessageText(finnish, UITranslator.ErrorMessage.LiftingDeviceDiameterOutOfRange),
-                UITranslator.GetTranslatedErrorMessageText(finnish, UITranslator.ErrorMessage.PercentageOfElementWeightOutOfRange),
-                "Lifting device diameter must be >= 65.0 mm with bundled strands!" }, messages);
+                UITranslator.GetTranslatedErrorMessageText(finnish, UITranslator.ErrorMessage.PercentageOfElementWeightOutOfRange) }, messages);
         }
 
         [Fact]
