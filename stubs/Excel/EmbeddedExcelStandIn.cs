@@ -1,7 +1,7 @@
-// Stands in for Excel's Application and Workbook, which 007 (LiftingLoopRoundBarCapacityCheck)
+// Stands in for Excel's Application and Workbook, which LiftingLoopRoundBarCapacityCheck
 // uses beside its own embedded interop declarations (Excel.Workbooks, Excel.Range and
 // Excel._Workbook in its ExcelHandler.cs); Excel cannot run here. Plain classes implement those
-// declarations, with only the members that 007 calls: the workbook is the plain text file that
+// declarations, with only the members that it calls: the workbook is the plain text file that
 // WorkbookFile reads, and what the program writes into its named ranges is saved into that file.
 using ExcelStandIn;
 

@@ -1,5 +1,5 @@
-// Stands in for Microsoft.Office.Interop.Excel, the Excel interop assembly that 012
-// (LiftingLoopStrandCapacityCheck) uses; Excel cannot run here. Only the members that 012 calls:
+// Stands in for Microsoft.Office.Interop.Excel, the Excel interop assembly that
+// LiftingLoopStrandCapacityCheck uses; Excel cannot run here. Only the members that it calls:
 // the workbook is the plain text file that WorkbookFile reads, and what the program writes into
 // its named ranges is saved into that file.
 using ExcelStandIn;

@@ -13,7 +13,7 @@ using Xunit;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// Drives a capacity-check calculator's form (007 or 012) through its own private steps, as its
+    /// Drives a capacity-check calculator's form (round bar or strand) through its own private steps, as its
     /// Form1_Load joins them, with the command line given as a string[] (the test runner's own
     /// command line cannot be replaced). The form is never shown, so Form1_Load does not run.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The design rules of 016 (ConcreteElementLiftingLoopsAndAnchors2010) that the round-bar and
+    /// The design rules of LiftingLoopCapacityCheck (ConcreteElementLiftingLoopsAndAnchors2010) that the round-bar and
     /// strand reports rest on: each branch and error value once.
     /// </summary>
     public class CapacityCheckRulesTests

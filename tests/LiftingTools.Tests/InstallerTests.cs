@@ -9,7 +9,7 @@ using Xunit;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The installer (003-005) in silent mode, as its Main runs it with the two folders given:
+    /// The installer in silent mode, as its Main runs it with the two folders given:
     /// into a folder laid out as a Tekla Structures installation and an environments folder, and
     /// into folders that are not; and the listing and name rules that its installing rests on.
     /// </summary>

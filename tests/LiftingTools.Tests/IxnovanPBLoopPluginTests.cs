@@ -7,7 +7,7 @@ using static LiftingTools.Tests.PluginRun;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The IxnovanPBLoop plug-in (018 on 011 and 009) run as Tekla runs it: through the host
+    /// The IxnovanPBLoop plug-in (IxnovanPBLoop_UI on IxnovanPBLoop_BL and IxnovanPBLoopGeometry_BL) run as Tekla runs it: through the host
     /// stand-in, on the example walls.
     /// </summary>
     [Collection("Tekla host")]
@@ -15,7 +15,7 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            return PluginRun.Example("018_LordeRa", name);
+            return PluginRun.Example("IxnovanPBLoop_UI", name);
         }
 
         private static string[] RunPlugin(string model, params string[] attributes)

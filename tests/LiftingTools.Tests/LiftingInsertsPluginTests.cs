@@ -6,7 +6,7 @@ using Xunit;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The LiftingInserts plug-in (015 on its business layer 022) run as Tekla runs it: through
+    /// The LiftingInserts plug-in (LiftingInserts_UI on its business layer LiftingInserts_BL) run as Tekla runs it: through
     /// the host stand-in, on the example beam, column and wall.
     /// </summary>
     [Collection("Tekla host")]
@@ -14,7 +14,7 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            return PluginRun.Example("015_LiftingInsertsUINamespace", name);
+            return PluginRun.Example("LiftingInserts_UI", name);
         }
 
         private static string[] RunPlugin(string model, params string[] attributes)

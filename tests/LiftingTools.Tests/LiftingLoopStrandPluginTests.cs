@@ -11,7 +11,7 @@ using Xunit;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The strand lifting-loop plug-in LiftingLoopStrand (008 on 006) run as Tekla runs it:
+    /// The strand lifting-loop plug-in LiftingLoopStrand (LiftingLoopStrand_UI on LiftingLoopStrand_BL) run as Tekla runs it:
     /// through the host stand-in, on the example wall panels.
     /// </summary>
     [Collection("Tekla host")]
@@ -19,7 +19,7 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            return PluginRun.Example("008_LiftingLoopStrandUINamespace", name);
+            return PluginRun.Example("LiftingLoopStrand_UI", name);
         }
 
         private static string[] RunPlugin(string model, params string[] attributes)

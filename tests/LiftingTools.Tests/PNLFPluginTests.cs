@@ -7,7 +7,7 @@ using Xunit;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The PNLF lifting-loop plug-in (021 on 010) run as Tekla runs it: through the host stand-in,
+    /// The PNLF lifting-loop plug-in (PNLF_UI on PNLF_BL) run as Tekla runs it: through the host stand-in,
     /// on the example sandwich walls.
     /// </summary>
     [Collection("Tekla host")]
@@ -15,7 +15,7 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            return PluginRun.Example("021_PNLFUINamespace", name);
+            return PluginRun.Example("PNLF_UI", name);
         }
 
         private static string[] RunPlugin(string model, params string[] attributes)

@@ -18,7 +18,7 @@ namespace LiftingTools.Tests
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(folder, "LiftingTools.sln")))
                 folder = Path.GetDirectoryName(folder);
-            return Path.Combine(folder, "002_LanneRex", "example", name);
+            return Path.Combine(folder, "LanneRex", "example", name);
         }
 
         [Fact]

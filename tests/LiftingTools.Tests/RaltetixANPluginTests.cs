@@ -7,7 +7,7 @@ using static LiftingTools.Tests.PluginRun;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The RaltetixAN anchor plug-in (002 on 001) run as Tekla runs it: through the host stand-in,
+    /// The RaltetixAN anchor plug-in (LanneRex on TorlaRa) run as Tekla runs it: through the host stand-in,
     /// on the example sandwich walls.
     /// </summary>
     [Collection("Tekla host")]
@@ -15,7 +15,7 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            return PluginRun.Example("002_LanneRex", name);
+            return PluginRun.Example("LanneRex", name);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ using static LiftingTools.Tests.PluginRun;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The RennoLin lifting-loop plug-in (014 on 013) run as Tekla runs it: through the host
+    /// The RennoLin lifting-loop plug-in (RennoLin_UI on RennoLin_BL) run as Tekla runs it: through the host
     /// stand-in, on the example sandwich walls.
     /// </summary>
     [Collection("Tekla host")]
@@ -17,7 +17,7 @@ namespace LiftingTools.Tests
     {
         private static string Example(string name)
         {
-            return PluginRun.Example("014_AlleRex", name);
+            return PluginRun.Example("RennoLin_UI", name);
         }
 
         private static string[] RunPlugin(string model, params string[] attributes)

@@ -9,7 +9,7 @@ using Xunit;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The round-bar calculator (007): started with defaults or with the 12 arguments, wrong
+    /// The round-bar calculator: started with defaults or with the 12 arguments, wrong
     /// inputs, the export, and the grade and angle-range mapping its report rests on.
     /// </summary>
     public class RoundBarCalculatorTests

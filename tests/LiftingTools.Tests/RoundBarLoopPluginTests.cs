@@ -9,15 +9,15 @@ using static LiftingTools.Tests.PluginRun;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The round-bar lifting-loop plug-in (017) and the SA loop plug-in (020), both on the
-    /// round-bar business layer 019, run as Tekla runs them: through the host stand-in, on the
+    /// The round-bar lifting-loop plug-in and the SA loop plug-in, both on the
+    /// round-bar business layer IxnovanSALoop_BL, run as Tekla runs them: through the host stand-in, on the
     /// example wall panel (6000 x 3000 x 200, 9000 kg).
     /// </summary>
     [Collection("Tekla host")]
     public class RoundBarLoopPluginTests
     {
-        private const string ROUND_BAR = "017_LiftingLoopRoundBarUINamespace";
-        private const string SA_LOOP = "020_RalvaDex";
+        private const string ROUND_BAR = "LiftingLoopRoundBar_UI";
+        private const string SA_LOOP = "IxnovanSALoop_UI";
 
         /// <summary>
         /// Runs the plug-in of the folder on its example wall with the given attribute lines and

@@ -9,7 +9,7 @@ using Xunit;
 namespace LiftingTools.Tests
 {
     /// <summary>
-    /// The strand calculator (012): started with defaults or with the 19 arguments that the strand
+    /// The strand calculator: started with defaults or with the 19 arguments that the strand
     /// plug-in passes, wrong inputs, the export, and the grade and angle-range mapping.
     /// </summary>
     public class StrandCalculatorTests
@@ -134,7 +134,7 @@ namespace LiftingTools.Tests
             Assert.Equal("1770", report("1570/1770", 45)["SteelCaracteristicUltimateStrength"]);
             Assert.Equal("1860", report("1630/1860", 45)["SteelCaracteristicUltimateStrength"]);
             Assert.Equal("1.8", report("1630/1860", 45)["SteelPartialFactor"]);
-            // 012 knows no other strand grade: strength and partial factor 0.
+            // The calculator knows no other strand grade: strength and partial factor 0.
             Assert.Equal("0", report("1470/1670", 45)["SteelCaracteristicUltimateStrength"]);
             Assert.Equal("0", report("1470/1670", 45)["SteelPartialFactor"]);
 
