@@ -122,7 +122,7 @@ namespace LiftingInserts_UI_Namespace
                 // rather than a cached object.
                 Model oModel = new Model();
                 //top precast as model object
-                ((Inputs)m_oInputs).InputPartAsModelObject = oModel.SelectModelObject(oInput[0].GetInput() as Tekla.Structures.Identifier) as ModelObject;
+                m_oInputs.InputPartAsModelObject = oModel.SelectModelObject(oInput[0].GetInput() as Tekla.Structures.Identifier);
 
             }
             catch (Exception ex)

@@ -109,11 +109,11 @@ namespace PelviVex
 			{
 				// Get center of gravity points. For reinforced concrete elements only
 				double cenOfGravityX = 0;
-				((ModelObject)data.Inputs.InnerPanelPart).GetReportProperty("COG_X", ref cenOfGravityX);
+				data.Inputs.InnerPanelPart.GetReportProperty("COG_X", ref cenOfGravityX);
 				double cenOfGravityY = 0;
-				((ModelObject)data.Inputs.InnerPanelPart).GetReportProperty("COG_Y", ref cenOfGravityY);
+				data.Inputs.InnerPanelPart.GetReportProperty("COG_Y", ref cenOfGravityY);
 				double cenOfGravityZ = 0;
-				((ModelObject)data.Inputs.InnerPanelPart).GetReportProperty("COG_Z", ref cenOfGravityZ);
+				data.Inputs.InnerPanelPart.GetReportProperty("COG_Z", ref cenOfGravityZ);
 				Point cenOfGravityPoint = new Point(cenOfGravityX, cenOfGravityY, cenOfGravityZ);
 
 				// Beware: are the COG points in global or local coordinates? => convert global point to local point: see http://www.teklauserfiles.com/en-US/developer/Tekla_Structures_Open_API_FAQ/Frequently_Asked_Questions
