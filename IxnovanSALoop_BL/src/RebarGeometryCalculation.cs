@@ -1020,10 +1020,10 @@ namespace ValneMex
                     bIsLeftBendingPossible = false;
                 }
                 // This is the length of sloped leg plus fold that the flange depth would use up.
-                double dLarksValue = dSLF - dLeftOppositeSideDim + dLeftRadialDistance;
+                double dLeftCurvedEndLength = dSLF - dLeftOppositeSideDim + dLeftRadialDistance;
                 // The horizontal leg must be at least HORIZONTAL_REBAR_SEGMENT_EPSILON long.
                 // Otherwise bending on this side is not possible.
-                if (dLeftAnchoringLength - dLarksValue < HORIZONTAL_REBAR_SEGMENT_EPSILON)
+                if (dLeftAnchoringLength - dLeftCurvedEndLength < HORIZONTAL_REBAR_SEGMENT_EPSILON)
                     bIsLeftBendingPossible = false;
                 if (m_oData.oObjects.oLoop.oGeometry.eLeftBending != LoopGeometryData.eBendingTypes.STRAIGHT && !bIsLeftBendingPossible)
                 {
@@ -1066,8 +1066,8 @@ namespace ValneMex
                 if (m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians > ANGLE_EPSILON)
                     dSRF = dRightVerticalDistance / Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians - m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians) - dGroutRightSlopedHeight;
 
-                double dLarksValue = dSRF - dRightOppositeSideDim + dRightRadialDistance;
-                if (dRightAnchoringLength - dLarksValue < HORIZONTAL_REBAR_SEGMENT_EPSILON)
+                double dRightCurvedEndLength = dSRF - dRightOppositeSideDim + dRightRadialDistance;
+                if (dRightAnchoringLength - dRightCurvedEndLength < HORIZONTAL_REBAR_SEGMENT_EPSILON)
                     bIsRightBendingPossible = false;
                 if (m_oData.oObjects.oLoop.oGeometry.eRightBending != LoopGeometryData.eBendingTypes.STRAIGHT && !bIsRightBendingPossible)
                 {
