@@ -24,7 +24,7 @@ namespace LiftingLoopStrand_UI_Namespace
         /// The double concatenates without a decimal part, so the text reads "...minimum value of
         /// 50.".
         /// </summary>
-        private string TOP_BENDING_RADIUS_VALUE_TOO_SMALL_USING_DEFAULT = "Selected bending radius was too small, using minimum value of " + 50.0 + ".";
+        private string TOP_BENDING_RADIUS_VALUE_TOO_SMALL_USING_DEFAULT = "Selected bending radius was too small, using minimum value of " + DefaultUIValues.DefaultBendingRadiusForStrandTopPart + ".";
         private LiftingLoopStrand_BL_Namespace.Inputs m_oInputs;
         private LiftingLoopStrand_BL_Namespace.ModelObjectCreator m_oModelObjectCreator;
 
@@ -221,15 +221,15 @@ namespace LiftingLoopStrand_UI_Namespace
                 // such field is replaced by a concrete option before mapping.
                 if (m_oDialogData.eLoopTopOpeningAndRotationAngle == UIData.eLoopTopAngles.DEFAULT_VALUE) m_oDialogData.eLoopTopOpeningAndRotationAngle = UIData.eLoopTopAngles.OPENING_45_ROTATION_22_5;
 
-                // An unset radius gets 50.0, the same figure used in the warning text.
+                // An unset radius gets the default, the same figure used in the warning text.
                 if (IsDefaultValue(m_oDialogData.dBendingRadius))
                 {
-                    m_oDialogData.dBendingRadius = 50.0;
+                    m_oDialogData.dBendingRadius = DefaultUIValues.DefaultBendingRadiusForStrandTopPart;
                 }
-                else if (m_oDialogData.dBendingRadius < 50.0)
+                else if (m_oDialogData.dBendingRadius < DefaultUIValues.DefaultBendingRadiusForStrandTopPart)
                 {
                     MessageBox.Show(TOP_BENDING_RADIUS_VALUE_TOO_SMALL_USING_DEFAULT, WARNING);
-                    m_oDialogData.dBendingRadius = 50.0;
+                    m_oDialogData.dBendingRadius = DefaultUIValues.DefaultBendingRadiusForStrandTopPart;
                 }
 
                 // Automatic extrusion is the default. Even so, dLoopTopLength still gets its own
