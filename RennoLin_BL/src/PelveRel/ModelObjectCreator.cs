@@ -171,10 +171,10 @@ namespace PelveRel
                 //----------------------
                 // create transformation plane
                 Tekla.Structures.Geometry3d.CoordinateSystem baseCoordinateSystem = _data.Inputs.FirstPanelPart.GetCoordinateSystem();
-                Tekla.Structures.Model.TransformationPlane newTransformationPlaneBasedOnClickablePoints = new Tekla.Structures.Model.TransformationPlane(baseCoordinateSystem);
+                Tekla.Structures.Model.TransformationPlane firstPanelTransformationPlane = new Tekla.Structures.Model.TransformationPlane(baseCoordinateSystem);
                 // The solids and picked points below are read while this plane is active, so their
                 // Z values run across the panel thickness.
-                _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(newTransformationPlaneBasedOnClickablePoints);
+                _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(firstPanelTransformationPlane);
 
                 Point pointOrigin = new Point(_data.Inputs.FirstPickedPoint);
                 Point pointSecondPoint = new Point(_data.Inputs.SecondPickedPoint);
@@ -206,9 +206,9 @@ namespace PelveRel
                 _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(startTransformationPlane);
 
                 // coordinates are now transformed to local coordinate system
-                pluginOrigin = startTransformationPlane.TransformationMatrixToLocal.Transform(newTransformationPlaneBasedOnClickablePoints.TransformationMatrixToGlobal.Transform(pointOrigin));
-                pluginSecondPoint = startTransformationPlane.TransformationMatrixToLocal.Transform(newTransformationPlaneBasedOnClickablePoints.TransformationMatrixToGlobal.Transform(pointSecondPoint));
-                pluginThirdPoint = startTransformationPlane.TransformationMatrixToLocal.Transform(newTransformationPlaneBasedOnClickablePoints.TransformationMatrixToGlobal.Transform(pointThirdPoint));
+                pluginOrigin = startTransformationPlane.TransformationMatrixToLocal.Transform(firstPanelTransformationPlane.TransformationMatrixToGlobal.Transform(pointOrigin));
+                pluginSecondPoint = startTransformationPlane.TransformationMatrixToLocal.Transform(firstPanelTransformationPlane.TransformationMatrixToGlobal.Transform(pointSecondPoint));
+                pluginThirdPoint = startTransformationPlane.TransformationMatrixToLocal.Transform(firstPanelTransformationPlane.TransformationMatrixToGlobal.Transform(pointThirdPoint));
 
             }
             catch
@@ -535,7 +535,7 @@ namespace PelveRel
                 foreach (LoopSizeEnum loopSize in Enum.GetValues(typeof(LoopSizeEnum)))
                 {
                     // should the loop size be checked
-                    bool shouldSkipTask = false;
+                    bool shouldCheckLoopSize = false;
                     //-----------------------------
                     // SCR can handle only 12, 16, 20, 25 loops
                     if (_data.Dimensions.LoopType == LoopTypeEnum.SCR)
@@ -546,7 +546,7 @@ namespace PelveRel
                             || loopSize == Common.Variables.LoopSizeEnum._25LX
                             )
                         {
-                            shouldSkipTask = true;
+                            shouldCheckLoopSize = true;
                         }
                         
                     }
@@ -554,11 +554,11 @@ namespace PelveRel
                     // SC can handle all loops
                     else if (_data.Dimensions.LoopType == LoopTypeEnum.SC)
                     {
-                        shouldSkipTask = true;
+                        shouldCheckLoopSize = true;
                     }
                     //------------------------------
                     // check loop size
-                    if (shouldSkipTask == true)
+                    if (shouldCheckLoopSize == true)
                     {
                         // calculate design guide for current round bar
                         RennoLinDesignGuide loopDesignGuide = new RennoLinDesignGuide(loopSize,
@@ -625,8 +625,8 @@ namespace PelveRel
             {
                 // create transformation plane
                 Tekla.Structures.Geometry3d.CoordinateSystem baseCoordinateSystem = _data.Inputs.FirstPanelPart.GetCoordinateSystem();
-                Tekla.Structures.Model.TransformationPlane newTransformationPlaneBasedOnClickablePoints = new Tekla.Structures.Model.TransformationPlane(baseCoordinateSystem);
-                _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(newTransformationPlaneBasedOnClickablePoints);
+                Tekla.Structures.Model.TransformationPlane firstPanelTransformationPlane = new Tekla.Structures.Model.TransformationPlane(baseCoordinateSystem);
+                _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(firstPanelTransformationPlane);
 
                 Point secondPanelPointGlobal = new Point();
                 Common.CenterOfGravity.GetPartCOG(_model, _data.Inputs.SecondPanelPart, ref secondPanelPointGlobal);
@@ -718,8 +718,8 @@ namespace PelveRel
 
                 // create transformation plane
                 Tekla.Structures.Geometry3d.CoordinateSystem baseCoordinateSystem = _data.Inputs.FirstPanelPart.GetCoordinateSystem();
-                Tekla.Structures.Model.TransformationPlane newTransformationPlaneBasedOnClickablePoints = new Tekla.Structures.Model.TransformationPlane(baseCoordinateSystem);
-                _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(newTransformationPlaneBasedOnClickablePoints);
+                Tekla.Structures.Model.TransformationPlane firstPanelTransformationPlane = new Tekla.Structures.Model.TransformationPlane(baseCoordinateSystem);
+                _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(firstPanelTransformationPlane);
 
                 // Only size and height are taken here, so the lifting angle is fixed at _0.
                 // Strength with the real angle is checked in CheckIfPickedCustomLoopIsToWeak.

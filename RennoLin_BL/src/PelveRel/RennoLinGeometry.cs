@@ -249,8 +249,8 @@ namespace PelveRel
                 endHookSegment = new Common.LoopGeometryInfo.Segment();
                 Tekla.Structures.Geometry3d.Vector tempVector = new Vector(outerEndBending.EndPoint - outerEndBending.ArcTangentIntersectionPoint);
                 // The hook length is five bar sizes: a 12 bar gives a hook of 60.
-                double magic = 5.0 * _data.Dimensions.RoundBarSize;
-                endHookSegment.SegmentLength = magic;
+                double endHookLength = 5.0 * _data.Dimensions.RoundBarSize;
+                endHookSegment.SegmentLength = endHookLength;
                 tempVector.Normalize(endHookSegment.SegmentLength);
                 endHookSegment.StartPoint = new Point(outerEndBending.EndPoint);
                 endHookSegment.EndPoint = new Point(outerEndBending.EndPoint) + (Point)tempVector;
@@ -281,23 +281,23 @@ namespace PelveRel
 
                 double bendingRadius = _data.Dimensions.BottomBendingRadius;
                 double radiusToRebarCenter = bendingRadius + (0.5 * _data.Dimensions.RoundBarSize);
-                double magic = 45.0;
+                double angle = 45.0;
                 double circumference = Math.PI * radiusToRebarCenter * 2.0; ;
 
                 innerEndBendingArc.ArcType = Common.LoopGeometryInfo.ArcTypeEnum.COMBINED_END;
                 innerEndBendingArc.StartPoint = new Point(innerStartPoint);
                 innerEndBendingArc.ArcTangentIntersectionPoint = new Point(innerArcTangentIntersectionPoint);
                 innerEndBendingArc.EndPoint = new Point(innerEndPoint);
-                innerEndBendingArc.ArcRadius = UnitConversions.ConvertToRadians(magic);
-                innerEndBendingArc.ArcLength = (magic / 360.0) * circumference;
+                innerEndBendingArc.ArcRadius = UnitConversions.ConvertToRadians(angle);
+                innerEndBendingArc.ArcLength = (angle / 360.0) * circumference;
                 innerEndBendingArc.ArcRadius = radiusToRebarCenter;
 
                 outerEndBendingArc.ArcType = Common.LoopGeometryInfo.ArcTypeEnum.COMBINED_END;
                 outerEndBendingArc.StartPoint = new Point(outerStartPoint);
                 outerEndBendingArc.ArcTangentIntersectionPoint = new Point(outerArcTangentIntersectionPoint);
                 outerEndBendingArc.EndPoint = new Point(outerEndPoint);
-                outerEndBendingArc.ArcRadius = UnitConversions.ConvertToRadians(magic);
-                outerEndBendingArc.ArcLength = (magic / 360.0) * circumference;
+                outerEndBendingArc.ArcRadius = UnitConversions.ConvertToRadians(angle);
+                outerEndBendingArc.ArcLength = (angle / 360.0) * circumference;
                 outerEndBendingArc.ArcRadius = radiusToRebarCenter;
             }
             catch
