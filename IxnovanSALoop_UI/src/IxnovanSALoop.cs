@@ -40,17 +40,17 @@ namespace RalvaDex
         public override List<InputDefinition> DefineInput()
         {
 
-            List<InputDefinition> oPointList = new List<InputDefinition>();
+            List<InputDefinition> oInputList = new List<InputDefinition>();
             Picker oPicker = new Picker();
-            Tekla.Structures.Model.ModelObject oEdge = oPicker.PickObject(Picker.PickObjectEnum.PICK_ONE_PART);
-            Point oFirstCylinder = oPicker.PickPoint();
-            Point oSecondCylinder = oPicker.PickPoint();
-            Point oOrigin = oPicker.PickPoint();
-            oPointList.Add(new InputDefinition(oEdge.Identifier));
-            oPointList.Add(new InputDefinition(oFirstCylinder));
-            oPointList.Add(new InputDefinition(oSecondCylinder));
-            oPointList.Add(new InputDefinition(oOrigin));
-            return oPointList;
+            Tekla.Structures.Model.ModelObject oPickedPart = oPicker.PickObject(Picker.PickObjectEnum.PICK_ONE_PART);
+            Point oOriginPoint = oPicker.PickPoint();
+            Point oDirectionPoint1 = oPicker.PickPoint();
+            Point oDirectionPoint2 = oPicker.PickPoint();
+            oInputList.Add(new InputDefinition(oPickedPart.Identifier));
+            oInputList.Add(new InputDefinition(oOriginPoint));
+            oInputList.Add(new InputDefinition(oDirectionPoint1));
+            oInputList.Add(new InputDefinition(oDirectionPoint2));
+            return oInputList;
         }
 
         /// <summary>
@@ -143,14 +143,14 @@ namespace RalvaDex
                 Point oOrigin = oInput[1].GetInput() as Point;
 
                 m_oInputs.InputPart = oModel.SelectModelObject(oInput[0].GetInput() as Tekla.Structures.Identifier);
-                Tekla.Structures.Model.TransformationPlane oThroughEdgeCoordinateSystem = oModel.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+                Tekla.Structures.Model.TransformationPlane oCurrentTransformationPlane = oModel.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 
                 // The picked points are held in the current work plane, so each is moved into
                 // global coordinates before it is stored; skipping this places the loop wrongly
                 // whenever the work plane is not global.
-                m_oInputs.OriginPoint = new Point(oThroughEdgeCoordinateSystem.TransformationMatrixToGlobal.Transform(oOrigin));
-                m_oInputs.DirectionPoint1 = new Point(oThroughEdgeCoordinateSystem.TransformationMatrixToGlobal.Transform(oDirectionPoint1));
-                m_oInputs.DirectionPoint2 = new Point(oThroughEdgeCoordinateSystem.TransformationMatrixToGlobal.Transform(oDirectionPoint2));
+                m_oInputs.OriginPoint = new Point(oCurrentTransformationPlane.TransformationMatrixToGlobal.Transform(oOrigin));
+                m_oInputs.DirectionPoint1 = new Point(oCurrentTransformationPlane.TransformationMatrixToGlobal.Transform(oDirectionPoint1));
+                m_oInputs.DirectionPoint2 = new Point(oCurrentTransformationPlane.TransformationMatrixToGlobal.Transform(oDirectionPoint2));
             }
             catch
             {
