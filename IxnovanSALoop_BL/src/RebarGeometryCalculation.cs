@@ -1262,22 +1262,22 @@ namespace ValneMex
                     Point oBottomPoint = new Point(0.0, 0.0, 0.0);
                     oBottomPoint.X = dTopRebarPointZCoordinate + 0.5 * m_dBarDiameter;
                     oBottomPoint.Z = -1000;
-                    Point oLeftTopPoint = new Point(0.0, 0.0, 0.0);
-                    oLeftTopPoint.X = -dTopRebarPointZCoordinate - 0.5 * m_dBarDiameter;
-                    Point oLeftBottomPoint = new Point(0.0, 0.0, 0.0);
-                    oLeftBottomPoint.X = -dTopRebarPointZCoordinate - 0.5 * m_dBarDiameter;
-                    oLeftBottomPoint.Z = -1000;
+                    Point oRightTopPoint = new Point(0.0, 0.0, 0.0);
+                    oRightTopPoint.X = -dTopRebarPointZCoordinate - 0.5 * m_dBarDiameter;
+                    Point oRightBottomPoint = new Point(0.0, 0.0, 0.0);
+                    oRightBottomPoint.X = -dTopRebarPointZCoordinate - 0.5 * m_dBarDiameter;
+                    oRightBottomPoint.Z = -1000;
                     oLeftSideLine = new Line(oTopPoint, oBottomPoint);
-                    oRightSideLine = new Line(oLeftTopPoint, oLeftBottomPoint);
+                    oRightSideLine = new Line(oRightTopPoint, oRightBottomPoint);
                 }
                 else
                 {
                     // This is the distance from the origin to the apex where both legs meet: 3d /
                     // sin(half opening). For example, a 10 bar with a 60 degree opening gives 30 /
                     // 0.5 = 60.
-                    double dLeftDistance = (dTopRebarPointZCoordinate + 0.5 * m_dBarDiameter) / Math.Sin(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians);
+                    double dApexDistance = (dTopRebarPointZCoordinate + 0.5 * m_dBarDiameter) / Math.Sin(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians);
 
-                    oTopMostRebarPoint = new Point(0.0, 0.0, dLeftDistance);
+                    oTopMostRebarPoint = new Point(0.0, 0.0, dApexDistance);
 
                     Vector oTopRightVector = new Vector(oTopMostRebarPoint);
                     oTopRightVector.Normalize(1000.0);
