@@ -496,16 +496,16 @@ namespace LiftingLoopCapacityCheck
         public double CalculateConcreteTensionStrengthDimensioningValue(double dConcreteLiftingStrength, double dConcretePartialFactor)
         {
             // Only the branch above 50 uses this mean-strength value.
-            double uStrength0 = dConcreteLiftingStrength + 8.00;
+            double dMeanCompressiveStrength = dConcreteLiftingStrength + 8.00;
             double dCharacteristicTensileStrength = 0.0;
 
             if (dConcreteLiftingStrength <= 50.0)
             {
-                dCharacteristicTensileStrength = 0.30 * System.Math.Pow((double)dConcreteLiftingStrength, (2.0 / 3.0));
+                dCharacteristicTensileStrength = 0.30 * System.Math.Pow(dConcreteLiftingStrength, (2.0 / 3.0));
             }
             else
             {
-                dCharacteristicTensileStrength = 2.12 * System.Math.Log(1.00 + (uStrength0 / 10.0));
+                dCharacteristicTensileStrength = 2.12 * System.Math.Log(1.00 + (dMeanCompressiveStrength / 10.0));
             }
 
             double dCorrectedCharacteristicTensileStrength = 0.70 * dCharacteristicTensileStrength;
