@@ -452,9 +452,9 @@ namespace ValneMex
             return bIsInitialized;
         }
 
-        private bool GetCapacityCheckProgramPath(ref string sPluginStartupPath)
+        private bool GetCapacityCheckProgramPath(ref string sCapacityCheckProgramPath)
         {
-            bool bIsDLLAlreadyLoaded = true;
+            bool bIsPathFound = true;
 
             try
             {
@@ -463,18 +463,18 @@ namespace ValneMex
                 // XSBIN is read as an advanced option. Doubled backslashes from the combine step
                 // are collapsed.
                 TeklaStructuresSettings.GetAdvancedOption(ENVIRONMENTAL_VARIABLE_XS_BIN, ref sTeklaBinFolder);
-                sPluginStartupPath = System.IO.Path.Combine(sTeklaBinFolder, CAPACITY_CHECK_PATH_UNDER_BIN_FOLDER);
-                sPluginStartupPath = sPluginStartupPath.Replace(@"\\", @"\");
+                sCapacityCheckProgramPath = System.IO.Path.Combine(sTeklaBinFolder, CAPACITY_CHECK_PATH_UNDER_BIN_FOLDER);
+                sCapacityCheckProgramPath = sCapacityCheckProgramPath.Replace(@"\\", @"\");
                 // The folder names under XSBIN are written with backslashes; the path to start the
                 // exe from takes the separator of the system it runs on.
-                sPluginStartupPath = sPluginStartupPath.Replace('\\', System.IO.Path.DirectorySeparatorChar);
+                sCapacityCheckProgramPath = sCapacityCheckProgramPath.Replace('\\', System.IO.Path.DirectorySeparatorChar);
             }
             catch
             {
-                bIsDLLAlreadyLoaded = false;
+                bIsPathFound = false;
             }
 
-            return bIsDLLAlreadyLoaded;
+            return bIsPathFound;
         }
 
         private bool GetCapacityCheckResultsPath(ref string sNewCapacityCheckResultsPath)

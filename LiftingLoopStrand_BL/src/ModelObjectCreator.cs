@@ -934,9 +934,9 @@ namespace LiftingLoopStrand_BL_Namespace
             return bIsInitialized;
         }
 
-        private bool GetCapacityCheckProgramPath(ref string sPluginStartupPath)
+        private bool GetCapacityCheckProgramPath(ref string sCapacityCheckProgramPath)
         {
-            bool bIsDLLAlreadyLoaded = true;
+            bool bIsPathFound = true;
 
             try
             {
@@ -945,15 +945,15 @@ namespace LiftingLoopStrand_BL_Namespace
                 // XSBIN is read as an advanced option. Doubled backslashes from the combine step
                 // are collapsed, and the backslashes become the system's folder separator.
                 TeklaStructuresSettings.GetAdvancedOption(ENVIRONMENTAL_VARIABLE_XS_BIN, ref sTeklaBinFolder);
-                sPluginStartupPath = System.IO.Path.Combine(sTeklaBinFolder, CAPACITY_CHECK_PATH_UNDER_BIN_FOLDER);
-                sPluginStartupPath = sPluginStartupPath.Replace(@"\\", @"\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
+                sCapacityCheckProgramPath = System.IO.Path.Combine(sTeklaBinFolder, CAPACITY_CHECK_PATH_UNDER_BIN_FOLDER);
+                sCapacityCheckProgramPath = sCapacityCheckProgramPath.Replace(@"\\", @"\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             }
             catch
             {
-                bIsDLLAlreadyLoaded = false;
+                bIsPathFound = false;
             }
 
-            return bIsDLLAlreadyLoaded;
+            return bIsPathFound;
         }
 
         private bool GetCapacityCheckResultsPath(ref string sNewCapacityCheckResultsPath)
