@@ -993,7 +993,6 @@ namespace ValneMex
 
             try
             {
-                double dRebarCenterLineWeldingCoverInLoop = m_dHookBendingRadius;
                 double dLeftRadialDistance = 0.0;
                 double dRightRadialDistance = 0.0;
                 double dLeftOppositeSideDim = 0.0;
@@ -1030,7 +1029,7 @@ namespace ValneMex
                     // When bending is not possible, the bottom plane depth is rebuilt from the
                     // anchoring length along the leg, projected to the vertical by the cosine of
                     // the leg angle.
-                    dLeftVerticalDistance = (dLeftAnchoringLength + dGroutLeftSlopedHeight + dRebarCenterLineWeldingCoverInLoop + 0.5 * m_dBarDiameter) * Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians + m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians);
+                    dLeftVerticalDistance = (dLeftAnchoringLength + dGroutLeftSlopedHeight + m_dHookBendingRadius + 0.5 * m_dBarDiameter) * Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians + m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians);
                 }
             }
             catch
@@ -1046,7 +1045,6 @@ namespace ValneMex
 
             try
             {
-                double dRebarCenterLineWeldingCoverInLoop = m_dHookBendingRadius;
                 double dLeftRadialDistance = 0.0;
                 double dRightRadialDistance = 0.0;
                 double dLeftOppositeSideDim = 0.0;
@@ -1071,7 +1069,7 @@ namespace ValneMex
                     bIsRightBendingPossible = false;
                 if (m_oData.oObjects.oLoop.oGeometry.eRightBending != LoopGeometryData.eBendingTypes.STRAIGHT && !bIsRightBendingPossible)
                 {
-                    dRightVerticalDistance = (dRightAnchoringLength + dGroutRightSlopedHeight + dRebarCenterLineWeldingCoverInLoop + 0.5 * m_dBarDiameter) * Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians - m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians);
+                    dRightVerticalDistance = (dRightAnchoringLength + dGroutRightSlopedHeight + m_dHookBendingRadius + 0.5 * m_dBarDiameter) * Math.Cos(0.5 * m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians - m_oData.oObjects.oLoop.oGeometry.dRotationAngleInRadians);
                 }
             }
             catch
