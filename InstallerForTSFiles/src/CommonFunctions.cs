@@ -21,12 +21,12 @@ namespace InstallerForTSFiles
         private const string TS_VERSION = "VERSION";
         private const string RESOURCE_MANAGER_NAME = "InstallerForTSFiles.Properties.Resources";
         private const string RESOURCES_NAME = "InstallerForTSFiles.Resources.";
-        private const string STANDARD_SLASH = "standard__";
+        private const string STANDARD_UNDERLINE_UNDERLINE = "standard__";
         private const string STANDARD_POINT = "standard.";
-        private const string SLASH_EXCEL = "_Excel";
+        private const string UNDERLINE_EXCEL = "_Excel";
         private const string POINT_EXCEL = ".Excel";
         private const string UNDERLINE_UNDERLINE_XML = "__xml";
-        private const string SLASH_XML = "_xml";
+        private const string UNDERLINE_XML = "_xml";
 
         /// <summary>
         /// Starts with a backslash so it can be appended straight to a directory path that has no
@@ -105,7 +105,7 @@ namespace InstallerForTSFiles
                     // The resource key has the "_xml" part removed, but the file on disk keeps the
                     // name exactly as listed. For example, "Report_xml" is read from key "Report"
                     // and written as "Report_xml.xls".
-                    string sExcelReportName = lExcelReports[i].Replace(SLASH_XML, "");
+                    string sExcelReportName = lExcelReports[i].Replace(UNDERLINE_XML, "");
 
                     // An existing file is deleted first because File.OpenWrite does not truncate.
                     // Writing a shorter resource over a longer file would otherwise leave the old
@@ -167,11 +167,11 @@ namespace InstallerForTSFiles
                     // Only the file name on disk gets "_Excel" turned back into ".Excel". For
                     // example, "List_Excel" is written as "List.Excel.rpt", while the resource is
                     // still looked up by the unchanged name.
-                    sReportNameWithoutRptString = sReportNameWithoutRptString.Replace(SLASH_EXCEL, POINT_EXCEL);
+                    sReportNameWithoutRptString = sReportNameWithoutRptString.Replace(UNDERLINE_EXCEL, POINT_EXCEL);
                     // The key is not passed through GetStringInAcceptableForm, unlike attributes
                     // and plugins. Report names must therefore already match the generated
                     // resource property name.
-                    string sExcelReportName = lTeklaReports[i].Replace(SLASH_XML, "");
+                    string sExcelReportName = lTeklaReports[i].Replace(UNDERLINE_XML, "");
 
                     if (System.IO.File.Exists(sTSReportsFilesFolder + "\\" + sReportNameWithoutRptString + ".rpt"))
                     {

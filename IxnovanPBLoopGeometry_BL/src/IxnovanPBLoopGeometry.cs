@@ -1300,16 +1300,16 @@ namespace VellaVia
                 double offDistance = Math.Abs((firstCurveBendingRadius + offsetFromArcInside)*Math.Tan(0.5*arcAngle));
 
                 // Points straight down (-Z), along the top straight.
-                Vector tank = new Vector(0.0,0.0,-offDistance);
+                Vector tangentVector = new Vector(0.0,0.0,-offDistance);
 
-                leftArcTangentIntersection = new Point(leftTopSegmentEndPoint) + (Point)tank;
-                rightArcTangentIntersection = new Point(rightTopSegmentEndPoint) + (Point)tank;
+                leftArcTangentIntersection = new Point(leftTopSegmentEndPoint) + (Point)tangentVector;
+                rightArcTangentIntersection = new Point(rightTopSegmentEndPoint) + (Point)tangentVector;
 
                 Vector leftArcLastPointVector = new Vector();
                 // Rotated by minus the deviation about X, so the end point leaves the corner along
                 // the bent leg at the same tangent length.
                 ClassVectorOperations.RotateVector(ClassVectorOperations.RotationCoordinateEnum.X,
-                                                   -arcAngle, tank, ref leftArcLastPointVector);
+                                                   -arcAngle, tangentVector, ref leftArcLastPointVector);
 
                 leftEndPoint = new Point(leftArcTangentIntersection) + (Point)leftArcLastPointVector;
                 rightEndPoint = new Point(rightArcTangentIntersection) + (Point)leftArcLastPointVector;

@@ -117,8 +117,8 @@ namespace VellaVia
                     // The transformation is read at call time, so changing the work plane between
                     // set and get changes the returned point. The stored point must have been set
                     // before reading.
-                    Point pickedPointInSunPlaneWorldCoordinates = new Point(_currentModel.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(_firstPickedPoint));
-                    return pickedPointInSunPlaneWorldCoordinates;
+                    Point localPoint = new Point(_currentModel.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(_firstPickedPoint));
+                    return localPoint;
                 }
                 set { _firstPickedPoint = value; }
             }
@@ -127,8 +127,8 @@ namespace VellaVia
             {
                 get
                 {
-                    Point pickedPointInSunPlaneWorldCoordinates = new Point(_currentModel.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(_secondPickedPoint));
-                    return pickedPointInSunPlaneWorldCoordinates;
+                    Point localPoint = new Point(_currentModel.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(_secondPickedPoint));
+                    return localPoint;
                 }
                 set { _secondPickedPoint = value; }
             }
@@ -137,8 +137,8 @@ namespace VellaVia
             {
                 get
                 {
-                    Point pickedPointInSunPlaneWorldCoordinates = new Point(_currentModel.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(_thirdPickedPoint));
-                    return pickedPointInSunPlaneWorldCoordinates;
+                    Point localPoint = new Point(_currentModel.GetWorkPlaneHandler().GetCurrentTransformationPlane().TransformationMatrixToLocal.Transform(_thirdPickedPoint));
+                    return localPoint;
                 }
                 set { _thirdPickedPoint = value; }
             }

@@ -191,9 +191,8 @@ namespace LiftingLoopStrandCapacityCheckNamespace
 
                 UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.ConcreteCoverMinimumValueOnStraightPart, ref sDescription, ref sExcelRange);
                 // Minimum cover on the straight part = nominal - tolerance, e.g. 35 - 10 = 25 mm.
-                // The variable name mentions bending, but the value uses the straight-part cover.
-                double dMinimumCoverToPipeInBendedPart = strandLoopInputData.ConcreteCoverNominalOnStraightPart - strandLoopInputData.ConcreteCoverTolerance;
-                sValue = dMinimumCoverToPipeInBendedPart.ToString();
+                double dMinimumCoverOnStraightPart = strandLoopInputData.ConcreteCoverNominalOnStraightPart - strandLoopInputData.ConcreteCoverTolerance;
+                sValue = dMinimumCoverOnStraightPart.ToString();
                 sUnit = Constants.String.Unit.Millimeter;
                 row = new RowInCapacityCheckCalculation(sDescription, "ConcreteCoverMinimumStraightDescription", sExcelRange, sValue, "ConcreteCoverMinimumStraight", sUnit);
                 capacityCheckReport.Add(row);
@@ -201,7 +200,7 @@ namespace LiftingLoopStrandCapacityCheckNamespace
                 UITranslator.GetTranslatedDataGridText(language, UITranslator.DataGridDescription.ConcreteCoverPerDiameter, ref sDescription, ref sExcelRange);
                 // Cover ratio, e.g. 25 mm / 12.5 mm = 2.00. A strand diameter of zero gives
                 // infinity or NaN rather than an exception.
-                double dStraightCoverPerDiameter = dMinimumCoverToPipeInBendedPart / strandLoopInputData.StrandDiameter;
+                double dStraightCoverPerDiameter = dMinimumCoverOnStraightPart / strandLoopInputData.StrandDiameter;
                 sValue = dStraightCoverPerDiameter.ToString("F2");
 
                 double dMinimumStraightCoverPerDiameterValue = _specification.GetMinimumConcreteCoverToStrandDiameterRatio(false);

@@ -1377,14 +1377,14 @@ namespace LiftingLoopStrand_BL_Namespace
             {
                 // Top of the loop arc. The start and end points sit half a diameter either side in
                 // X, then rise by the radius plus half a diameter.
-                double dAdjustArcRadiusWithGaps = (m_oData.oObjects.oLoop.oGeometry.dExtrusionFromConcreteSurface - m_dStrandDiameter - m_oData.oObjects.oLoop.oGeometry.dBendingRadius);
+                double dVerticalShift = (m_oData.oObjects.oLoop.oGeometry.dExtrusionFromConcreteSurface - m_dStrandDiameter - m_oData.oObjects.oLoop.oGeometry.dBendingRadius);
 
                 //Insert top small part
-                T3D.Point oTopSmallPartStartPoint = new T3D.Point(0, 0, dAdjustArcRadiusWithGaps);
+                T3D.Point oTopSmallPartStartPoint = new T3D.Point(0, 0, dVerticalShift);
                 oTopSmallPartStartPoint.X += 0.5 * m_dStrandDiameter;
                 oTopSmallPartStartPoint.Z += m_oData.oObjects.oLoop.oGeometry.dBendingRadius + 0.5 * m_dStrandDiameter;
 
-                T3D.Point oTopSmallPartEndPoint = new T3D.Point(0, 0, dAdjustArcRadiusWithGaps);
+                T3D.Point oTopSmallPartEndPoint = new T3D.Point(0, 0, dVerticalShift);
                 oTopSmallPartEndPoint.X += -0.5 * m_dStrandDiameter;
                 oTopSmallPartEndPoint.Z += m_oData.oObjects.oLoop.oGeometry.dBendingRadius + 0.5 * m_dStrandDiameter;
 

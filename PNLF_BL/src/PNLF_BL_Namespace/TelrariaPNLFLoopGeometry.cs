@@ -673,12 +673,12 @@ namespace PNLF_BL_Namespace
                 horizontalReferencePlane.Normal = new Vector(0, 0, 100);
 
 
-                Point leftCenterArcPoint = new Point(0, 0, horizontalReferencePlane.Origin.Z);
+                Point arcCenterPoint = new Point(0, 0, horizontalReferencePlane.Origin.Z);
                 // The arc centre lies below the top axis by the radius. The -2 cancels the +2 gap
                 // here, so the radius ends up as 50 + d/2 - 2 measured from the plane.
-                leftCenterArcPoint.Z -= 50 + 0.5 * _reinforcingBarActualDiameter - 2;
+                arcCenterPoint.Z -= 50 + 0.5 * _reinforcingBarActualDiameter - 2;
                 Point startArcPoint = new Point(0, 0, horizontalReferencePlane.Origin.Z);
-                Vector centerToStartVector = new Vector(startArcPoint - leftCenterArcPoint);
+                Vector centerToStartVector = new Vector(startArcPoint - arcCenterPoint);
 
                 leftStartPoint = new Point(startArcPoint);
 
@@ -687,11 +687,11 @@ namespace PNLF_BL_Namespace
                 // The bisecting ray of each 60 degree half meets the horizontal top plane at the
                 // tangent intersection of that half. Left and right use opposite rotation signs
                 // about X.
-                leftArcTangentIntersectionPoint = new Point(Intersection.LineToPlane(new Line(leftCenterArcPoint, leftCenterArcPoint + rotatedVector), horizontalReferencePlane));
+                leftArcTangentIntersectionPoint = new Point(Intersection.LineToPlane(new Line(arcCenterPoint, arcCenterPoint + rotatedVector), horizontalReferencePlane));
 
                 rotatedVector = new Vector();
                 VectorOperations.RotateVector(VectorOperations.RotationCoordinateEnum.X, UnitConversions.ConvertToRadians(-0.5 * bendingAngle), centerToStartVector, ref rotatedVector);
-                leftEndPoint = new Point(leftCenterArcPoint + rotatedVector);
+                leftEndPoint = new Point(arcCenterPoint + rotatedVector);
 
 
 
@@ -703,13 +703,12 @@ namespace PNLF_BL_Namespace
 
                 rotatedVector = new Vector();
                 VectorOperations.RotateVector(VectorOperations.RotationCoordinateEnum.X, UnitConversions.ConvertToRadians(0.25 * bendingAngle), centerToStartVector, ref rotatedVector);
-                // Both halves share the same centre point. The variable name says left, but the
-                // point is used for both.
-                rightArcTangentIntersectionPoint = new Point(Intersection.LineToPlane(new Line(leftCenterArcPoint, leftCenterArcPoint + rotatedVector), horizontalReferencePlane));
+                // Both halves share the same centre point.
+                rightArcTangentIntersectionPoint = new Point(Intersection.LineToPlane(new Line(arcCenterPoint, arcCenterPoint + rotatedVector), horizontalReferencePlane));
 
                 rotatedVector = new Vector();
                 VectorOperations.RotateVector(VectorOperations.RotationCoordinateEnum.X, UnitConversions.ConvertToRadians(0.5 * bendingAngle), centerToStartVector, ref rotatedVector);
-                rightEndPoint = new Point(leftCenterArcPoint + rotatedVector);
+                rightEndPoint = new Point(arcCenterPoint + rotatedVector);
             }
             catch
             {

@@ -91,7 +91,7 @@ namespace TorlaRa
             // returns a vector containing direction of z-axis in a workplane.
             try
             {
-                TransformationPlane globalTransformationPlane = model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+                TransformationPlane currentTransformationPlane = model.GetWorkPlaneHandler().GetCurrentTransformationPlane();
 
                 model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
 
@@ -100,10 +100,10 @@ namespace TorlaRa
 
                 // The caller's plane is restored before transforming, so the result is in that
                 // plane.
-                model.GetWorkPlaneHandler().SetCurrentTransformationPlane(globalTransformationPlane);
+                model.GetWorkPlaneHandler().SetCurrentTransformationPlane(currentTransformationPlane);
 
-                globalOrigin = globalTransformationPlane.TransformationMatrixToLocal.Transform(globalOrigin);
-                globalZorigo = globalTransformationPlane.TransformationMatrixToLocal.Transform(globalZorigo);
+                globalOrigin = currentTransformationPlane.TransformationMatrixToLocal.Transform(globalOrigin);
+                globalZorigo = currentTransformationPlane.TransformationMatrixToLocal.Transform(globalZorigo);
 
                 globalZAxis = new Vector(globalZorigo - globalOrigin);
             }

@@ -600,9 +600,9 @@ namespace TorlaRa
                 // Converts the cast unit weight into the force compared with AllowedLiftingForce:
                 // weight times 10 times 0.001, scaled by the share percentage. Example: 5000
                 // weight at a 25% share gives 5000 * 10 * 0.001 * 0.25 = 12.5.
-                double liftingArc = castUnitWeight * 10 * 0.001 * (this.data.AnchorInformation.AnchorShareOfElementWeight / 100);
+                double liftingForce = castUnitWeight * 10 * 0.001 * (this.data.AnchorInformation.AnchorShareOfElementWeight / 100);
 
-                if (toolsGuide.AllowedLiftingForce >= liftingArc)
+                if (toolsGuide.AllowedLiftingForce >= liftingForce)
                 {
                     isAnchorToWeak = false;
                 }
@@ -631,15 +631,15 @@ namespace TorlaRa
                 // are not counted.
                 data.Inputs.InputPart1.GetAssembly().GetMainPart().GetReportProperty("WEIGHT", ref castUnitWeight);
 
-                System.Collections.ArrayList secondaryWeigts = new System.Collections.ArrayList();
-                secondaryWeigts = data.Inputs.InputPart1.GetAssembly().GetSecondaries();
+                System.Collections.ArrayList secondaries = new System.Collections.ArrayList();
+                secondaries = data.Inputs.InputPart1.GetAssembly().GetSecondaries();
 
                 System.Collections.ArrayList subAssemblies = new System.Collections.ArrayList();
                 subAssemblies = data.Inputs.InputPart1.GetAssembly().GetSubAssemblies();
 
-                for (int i = 0; i < secondaryWeigts.Count; i++)
+                for (int i = 0; i < secondaries.Count; i++)
                 {
-                    ModelObject modelobject = secondaryWeigts[i] as ModelObject;
+                    ModelObject modelobject = secondaries[i] as ModelObject;
                     Part part = modelobject as Part;
                     this.AddPartWeight(ref castUnitWeight, part); 
                 }
