@@ -699,11 +699,11 @@ namespace LiftingLoopStrand_BL_Namespace
 
 
 				// 2πR × θ / 2π is simply R × θ.
-				double dLeftRadius = 2 * Math.PI * m_oData.oObjects.oLoop.oGeometry.dBendingRadius;
-				double dRightRadius = 2 * Math.PI * m_oData.oObjects.oLoop.oGeometry.dBendingRadius;
+				double dLeftCircumference = 2 * Math.PI * m_oData.oObjects.oLoop.oGeometry.dBendingRadius;
+				double dRightCircumference = 2 * Math.PI * m_oData.oObjects.oLoop.oGeometry.dBendingRadius;
 
-				dLeftRadialDistance = dLeftRadius * dLeftAngleBetweenPointRadialLinesAndHorizontal / (2 * Math.PI);
-				dRightRadialDistance = dRightRadius * dRightAngleBetweenPointRadialLinesAndHorizontal / (2 * Math.PI);
+				dLeftRadialDistance = dLeftCircumference * dLeftAngleBetweenPointRadialLinesAndHorizontal / (2 * Math.PI);
+				dRightRadialDistance = dRightCircumference * dRightAngleBetweenPointRadialLinesAndHorizontal / (2 * Math.PI);
 
 				dLeftOppositeSideDim = m_oData.oObjects.oLoop.oGeometry.dBendingRadius * Math.Tan(0.5 * dLeftAngleBetweenPointRadialLinesAndHorizontal);
 				dRightOppositeSideDim = m_oData.oObjects.oLoop.oGeometry.dBendingRadius * Math.Tan(0.5 * dRightAngleBetweenPointRadialLinesAndHorizontal);
@@ -933,8 +933,8 @@ namespace LiftingLoopStrand_BL_Namespace
 					// radius R + d/2.
 					double dAngleBetweenPointRadialLinesAndHorizontal = Math.PI - m_oData.oObjects.oLoop.oGeometry.dOpeningAngleInRadians;
 
-					double dRadius = 2 * Math.PI * dRadiusToEndPoint;
-					double dPointRadialDistance = dRadius * dAngleBetweenPointRadialLinesAndHorizontal / (2 * Math.PI);
+					double dCircumference = 2 * Math.PI * dRadiusToEndPoint;
+					double dPointRadialDistance = dCircumference * dAngleBetweenPointRadialLinesAndHorizontal / (2 * Math.PI);
 					
 					dLeftAnchoringLength = dLeftAnchoringLength - (dLeftDistanceOutsideConcrete + 0.5 * dPointRadialDistance);
 					dRightAnchoringLength = dRightAnchoringLength - (dRightDistanceOutsideConcrete + 0.5 * dPointRadialDistance);

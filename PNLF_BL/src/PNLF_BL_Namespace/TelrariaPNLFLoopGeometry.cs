@@ -285,13 +285,13 @@ namespace PNLF_BL_Namespace
                         Polygon rightReinforcingBarPolygon = new Polygon();
                         for (int rebarpoint = 0; rebarpoint < rebarPolygon.Points.Count; rebarpoint++)
                         {
-                            Point leftPolygon = new Point(rebarPolygon.Points[rebarpoint] as Point);
-                            leftPolygon.X += _reinforcingBarActualDiameter;
-                            leftReinforcingBarPolygon.Points.Add(originalWorkPlane.TransformationMatrixToLocal.Transform(pluginWorkPlane.TransformationMatrixToGlobal.Transform(new Point(leftPolygon))));
+                            Point leftShiftedPoint = new Point(rebarPolygon.Points[rebarpoint] as Point);
+                            leftShiftedPoint.X += _reinforcingBarActualDiameter;
+                            leftReinforcingBarPolygon.Points.Add(originalWorkPlane.TransformationMatrixToLocal.Transform(pluginWorkPlane.TransformationMatrixToGlobal.Transform(new Point(leftShiftedPoint))));
 
-                            Point rightPolygon = new Point(rebarPolygon.Points[rebarpoint] as Point);
-                            rightPolygon.X -= _reinforcingBarActualDiameter;
-                            rightReinforcingBarPolygon.Points.Add(originalWorkPlane.TransformationMatrixToLocal.Transform(pluginWorkPlane.TransformationMatrixToGlobal.Transform(new Point(rightPolygon))));
+                            Point rightShiftedPoint = new Point(rebarPolygon.Points[rebarpoint] as Point);
+                            rightShiftedPoint.X -= _reinforcingBarActualDiameter;
+                            rightReinforcingBarPolygon.Points.Add(originalWorkPlane.TransformationMatrixToLocal.Transform(pluginWorkPlane.TransformationMatrixToGlobal.Transform(new Point(rightShiftedPoint))));
                         }
 
                         reinforcingBarPolygons.Add(leftReinforcingBarPolygon);
@@ -309,13 +309,13 @@ namespace PNLF_BL_Namespace
                     Polygon rightReinforcingBarPolygon = new Polygon();
                     for (int rebarpoint = 0; rebarpoint < rebarPolygon.Points.Count; rebarpoint++)
                     {
-                        Point leftPolygon = new Point(rebarPolygon.Points[rebarpoint] as Point);
-                        leftPolygon.X += 0.5 * _reinforcingBarActualDiameter;
-                        leftReinforcingBarPolygon.Points.Add(originalWorkPlane.TransformationMatrixToLocal.Transform(pluginWorkPlane.TransformationMatrixToGlobal.Transform(new Point(leftPolygon))));
+                        Point leftShiftedPoint = new Point(rebarPolygon.Points[rebarpoint] as Point);
+                        leftShiftedPoint.X += 0.5 * _reinforcingBarActualDiameter;
+                        leftReinforcingBarPolygon.Points.Add(originalWorkPlane.TransformationMatrixToLocal.Transform(pluginWorkPlane.TransformationMatrixToGlobal.Transform(new Point(leftShiftedPoint))));
 
-                        Point rightPolygon = new Point(rebarPolygon.Points[rebarpoint] as Point);
-                        rightPolygon.X -= 0.5 * _reinforcingBarActualDiameter;
-                        rightReinforcingBarPolygon.Points.Add(originalWorkPlane.TransformationMatrixToLocal.Transform(pluginWorkPlane.TransformationMatrixToGlobal.Transform(new Point(rightPolygon))));
+                        Point rightShiftedPoint = new Point(rebarPolygon.Points[rebarpoint] as Point);
+                        rightShiftedPoint.X -= 0.5 * _reinforcingBarActualDiameter;
+                        rightReinforcingBarPolygon.Points.Add(originalWorkPlane.TransformationMatrixToLocal.Transform(pluginWorkPlane.TransformationMatrixToGlobal.Transform(new Point(rightShiftedPoint))));
                     }
 
                     reinforcingBarPolygons.Add(leftReinforcingBarPolygon);

@@ -455,12 +455,12 @@ namespace TorlaRa
 
                 double yOfThickening = solid.MaximumPoint.Y + thickeningPossible;
 
-                double offsetInZ = toolsGuide.HorizontalBarLength / 2;
+                double halfOfHorizontalBarLength = toolsGuide.HorizontalBarLength / 2;
 
                 // A straight bar of the guide horizontal-bar length, centered on X 0 at the inner
                 // face Y.
-                T3D.Point pointOfHorizontalBar1 = new T3D.Point(offsetInZ, solid.MinimumPoint.Y, 0);
-                T3D.Point pointOfHorizontalBar2 = new T3D.Point(-offsetInZ, solid.MinimumPoint.Y, 0);
+                T3D.Point pointOfHorizontalBar1 = new T3D.Point(halfOfHorizontalBarLength, solid.MinimumPoint.Y, 0);
+                T3D.Point pointOfHorizontalBar2 = new T3D.Point(-halfOfHorizontalBarLength, solid.MinimumPoint.Y, 0);
 
                 Polygon polygon = new Polygon();
                 polygon.Points.Add(new T3D.Point(pointOfHorizontalBar1));
